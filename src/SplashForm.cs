@@ -1,0 +1,46 @@
+using System.Threading;
+using System.Windows.Forms;
+using GrassTrack.Forms;
+
+
+namespace GrassTrack
+{
+    class SplashForm
+    {
+        private delegate void CloseDelegate();
+
+        static private LoadingScreen loadingScreen = null;
+
+        static public void ShowSplashScreen()
+        {
+            // Make sure it is only launched once.
+            if (SplashForm.loadingScreen != null)
+                return;
+            // WinForms windows need an STA thread with their own message loop.
+            Thread thread = new Thread(new ThreadStart(SplashForm.ShowForm));
+            // As a background thread, the splash thread never keeps the process alive after the
+            // main window closes.
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        static private void ShowForm()
+        {
+            SplashForm.loadingScreen = new LoadingScreen();
+            Application.Run(SplashForm.loadingScreen);
+        }
+
+        static public void CloseForm()
+        {
+            // The splash form belongs to its own thread, so Close has to be marshalled there.
+            // Closing it ends that thread's Application.Run loop.
+            SplashForm.loadingScreen.Invoke(new SplashForm.CloseDelegate(SplashForm.CloseFormInternal));
+        }
+
+        static private void CloseFormInternal()
+        {
+            SplashForm.loadingScreen.Close();
+        }
+    }
+}
