@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 
 using GrassTrack.Chart_Classes;
-using GrassTrack.Classes.Enumerations;
 using GrassTrack.Paddock_Classes;
 
 namespace GrassTrack
@@ -212,7 +211,7 @@ namespace GrassTrack
                 {
                     if (Properties.Settings.Default.Units == UnitsType.kg_ha)
                     {
-                        if (Properties.Settings.Default.ChartType == ChartType.Dmt)
+                        if (Properties.Settings.Default.ChartType == ChartType.MassPerArea)
                         {
                             // The cast assumes every paddock in the walk matches the configured
                             // version; a different paddock type throws InvalidCastException.
@@ -227,7 +226,7 @@ namespace GrassTrack
 
                     if (Properties.Settings.Default.Units == GrassTrack.UnitsType.lb_ac)
                     {
-                        if (Properties.Settings.Default.ChartType == ChartType.Dmt)
+                        if (Properties.Settings.Default.ChartType == ChartType.MassPerArea)
                         {
                             allDataPointsGT[i].YValues[0] = ((Paddock_GM_PRO)allDataPointsGT[i].PaddockData).averageGrass_lb_per_ac;
                         }
@@ -315,7 +314,7 @@ namespace GrassTrack
 
             //draw the charted data
 
-            if (Properties.Settings.Default.ChartOrderingType == ChartOrderingType.KgPerHa)
+            if (Properties.Settings.Default.ChartOrderingType == ChartOrderingType.GrassValue)
             {
                 // Sorted ascending then reversed, giving highest cover first; ResetChartHeight
                 // relies on point 0 being the tallest bar in this mode.
@@ -482,7 +481,7 @@ namespace GrassTrack
             if(GT_Manager.Chart.Series["ChartData"].Points.Count > 0)
             {
 
-                if (Properties.Settings.Default.ChartOrderingType == ChartOrderingType.KgPerHa)
+                if (Properties.Settings.Default.ChartOrderingType == ChartOrderingType.GrassValue)
                 {
                     // Point 0 is the tallest bar only in cover ordering; a visible wedge higher
                     // than it sets the height instead.

@@ -69,7 +69,7 @@ namespace GrassTrack {
 		/// </summary>
 		public static void RefreshColumnHeaders() {
 			if (Properties.Settings.Default.GrassMasterType == GrassMasterVersion.PRO) {
-				if (Properties.Settings.Default.Units == Units.Metric) {
+				if (Properties.Settings.Default.Units == UnitsType.kg_ha) {
 					GT_Manager.RawData_GridView.Columns[2].HeaderText = "Area (ha)";
 					GT_Manager.RawData_GridView.Columns[11].HeaderText = "Average Dry Matter (kg/ha)";
 					GT_Manager.UploadData_GridView.Columns[2].HeaderText = "Area (ha)";
@@ -82,7 +82,7 @@ namespace GrassTrack {
 			}
 			if (Properties.Settings.Default.GrassMasterType == GrassMasterVersion.TWO ||
 				Properties.Settings.Default.GrassMasterType == GrassMasterVersion.ONE) {
-				if (Properties.Settings.Default.Units == Units.Metric) {
+				if (Properties.Settings.Default.Units == UnitsType.kg_ha) {
 					GT_Manager.RawData_GridView.Columns[1].HeaderText = "DMT (kg/ha)";
 					GT_Manager.UploadData_GridView.Columns[2].HeaderText = "Area (ha)";
 				}
@@ -210,7 +210,7 @@ namespace GrassTrack {
 							if (paddock.equation != null) {
 								slope = paddock.equation.Slope.ToString();
 								intercept = paddock.equation.Intercept.ToString();
-								if (paddock.equation.Units == Units.Metric) {
+								if (paddock.equation.Units == Units.kg) {
 									gmeUnits = "kg";
 								}
 								else {
@@ -220,7 +220,7 @@ namespace GrassTrack {
 
 							// The value order must match the PRO column order. Only the area and
 							// dry matter fields change with the unit setting.
-							if (Properties.Settings.Default.Units == Units.Metric) {
+							if (Properties.Settings.Default.Units == UnitsType.kg_ha) {
 								// Kilograms/Hectares
 								GT_Manager.RawData_GridView.Rows.Add(
 								new object[] { paddock.PaddockNumber, paddock.name, paddock.area_ha, paddock.EntryDateTime, paddock.s_cmr, paddock.a_raw,
@@ -243,7 +243,7 @@ namespace GrassTrack {
 						if (paddock == null) {
 							continue;
 						}
-						if (Properties.Settings.Default.Units == Units.Metric) {
+						if (Properties.Settings.Default.Units == UnitsType.kg_ha) {
 							GT_Manager.RawData_GridView.Rows.Add(
 								new object[] { paddock.PaddockNumber, paddock.DMT, paddock.CMR, paddock.Equation, paddock.Offset, paddock.DownloadDateTime, paddock.GrassMasterVersion }
 							);
@@ -262,7 +262,7 @@ namespace GrassTrack {
 						if (paddock == null) {
 							continue;
 						}
-						if (Properties.Settings.Default.Units == Units.Metric) {
+						if (Properties.Settings.Default.Units == UnitsType.kg_ha) {
 							GT_Manager.RawData_GridView.Rows.Add(
 								new object[] { paddock.PaddockNumber, paddock.DMT, paddock.CMR, paddock.Equation, paddock.Offset, paddock.DownloadDateTime, paddock.GrassMasterVersion }
 							);
@@ -298,7 +298,7 @@ namespace GrassTrack {
 		/// </summary>
 		public static DataGridViewRowCollection DataRowsToUpload() {
 			
-			if (Properties.Settings.Default.Units == Units.Metric) {
+			if (Properties.Settings.Default.Units == UnitsType.kg_ha) {
 				return GT_Manager.UploadData_GridView.Rows;
 			}
 			else {

@@ -226,7 +226,7 @@ namespace GrassTrack
 
                 // Chart points are cleared before the farm walks reload, so points from the
                 // previous model do not stay on the chart.
-                this.GT_Manager.Chart.Series[0].Points.Clear();
+                GT_Manager.Chart.Series[0].Points.Clear();
                 ReloadFarmWalks();
 
                 ChartManager.ResetChartZoom();
@@ -239,7 +239,7 @@ namespace GrassTrack
                     // The pre-and-post chart labels covers per area. Other chart types show plain
                     // mass in the matching unit.
                     r_ct_massPerArea.Text = "Average dry matter (kg/ha)";
-                    if (Properties.Settings.Default.ChartType == ChartType.PreAndPost)
+                    if (Properties.Settings.Default.ChartType == ChartType.MassPerArea)
                     {
                         l_pregrazeCover.Text = "Pre-grazing cover (kg/ha):";
                         l_postgrazeCover.Text = "Post-grazing cover (kg/ha):";
@@ -253,7 +253,7 @@ namespace GrassTrack
                 else
                 {
                     r_ct_massPerArea.Text = "Average dry matter (lb/ac)";
-                    if (Properties.Settings.Default.ChartType == ChartType.PreAndPost)
+                    if (Properties.Settings.Default.ChartType == ChartType.MassPerArea)
                     {
                         l_pregrazeCover.Text = "Pre-grazing cover (lb/ac):";
                         l_postgrazeCover.Text = "Post-grazing cover (lb/ac):";
@@ -305,7 +305,7 @@ namespace GrassTrack
 
                 DataGridManager.ReloadColumnHeaders();
 
-                this.GT_Manager.Chart.Series[0].Points.Clear();
+                GT_Manager.Chart.Series[0].Points.Clear();
                 ReloadFarmWalks();
 
                 ChartManager.ResetChartZoom();
@@ -352,7 +352,7 @@ namespace GrassTrack
 
                 DataGridManager.ReloadColumnHeaders();
 
-                this.GT_Manager.Chart.Series[0].Points.Clear();
+                GT_Manager.Chart.Series[0].Points.Clear();
                 ReloadFarmWalks();
 
                 ChartManager.ResetChartZoom();

@@ -1,12 +1,9 @@
 using System.Windows.Forms;
-using GrassTrack.Tools;
 using GrassTrack.Forms;
 using System.Net.NetworkInformation;
 using GrassTrack;
 using GrassTrack.Properties;
 using System.Drawing.Printing;
-using GrassTrack.Commands;
-using GrassTrack.IO;
 
 namespace GrassTrack
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 
 using GrassTrack.Properties;
-using GrassTrack.DatabaseAccess;
 using GrassTrack.Chart_Classes;
 using GrassTrack.Serial_Classes;
 using GrassTrack.Forms;
@@ -449,14 +448,14 @@ namespace GrassTrack
                         if (checkBox_highlightSurplus.Checked == true)
                         {
                             // only offset an extra amount if we are running GM1/GM2
-                            if (Settings.Default.GrassMasterType == GrassMasterVersion.NONE) { RCM_chart.Show(chartGT, e.Location.X, e.Location.Y + 80); }
+                            if (Settings.Default.GrassMasterType == GrassMasterVersion.PRO) { RCM_chart.Show(chartGT, e.Location.X, e.Location.Y + 80); }
                             if (Settings.Default.GrassMasterType == GrassMasterVersion.TWO || Settings.Default.GrassMasterType == GrassMasterVersion.ONE) { RCM_chart.Show(chartGT, e.Location.X, e.Location.Y + 65); }
 
                         }
                         else
                         {
                             // only offset an extra amount if we are running GM1/GM2
-                            if (Settings.Default.GrassMasterType == GrassMasterVersion.NONE) { RCM_chart.Show(chartGT, e.Location.X, e.Location.Y + 65); }
+                            if (Settings.Default.GrassMasterType == GrassMasterVersion.PRO) { RCM_chart.Show(chartGT, e.Location.X, e.Location.Y + 65); }
                             if (Settings.Default.GrassMasterType == GrassMasterVersion.TWO || Settings.Default.GrassMasterType == GrassMasterVersion.ONE) { RCM_chart.Show(chartGT, e.Location.X, e.Location.Y + 50); }
                         }
                     }
@@ -787,7 +786,7 @@ namespace GrassTrack
             downloadStatus = "Downloading...Please wait";
 
             // Condition to update precentage complete bar: total lines differs between pasto lite and GM1/GM2
-            if (Settings.Default.GrassMasterType == GrassMasterVersion.NONE)
+            if (Settings.Default.GrassMasterType == GrassMasterVersion.PRO)
             {
                 // Check if downloading past data by looking at lines received
                 if ((SerialManager.LinesReceived() <= 203))
@@ -821,7 +820,7 @@ namespace GrassTrack
             downloadStarted = true;
 
             // App begins writing to com port for transfer - GM goes to 'writing to PC'
-            if (Settings.Default.GrassMasterType == GrassMasterVersion.NONE)
+            if (Settings.Default.GrassMasterType == GrassMasterVersion.PRO)
             {
                 downloadStatus = "Select 'Download Data to PC' on GrassMaster";
             }
@@ -995,7 +994,7 @@ namespace GrassTrack
         void LoadOptionsTab()
         {
             // load grass measures
-            if (Settings.Default.Units == MeasurementUnits.EU)
+            if (Settings.Default.Units == UnitsType.kg_ha)
             {
                 r_options_kgha.Checked = true;
                 r_options_lbac.Checked = false;
@@ -1007,7 +1006,7 @@ namespace GrassTrack
             }
 
             // detection type
-            if (Settings.Default.SerialConnectionType == SerialConnectionType.Automatic)
+            if (Settings.Default.SerialConnectionType == SerialConnectionType.Auto)
             {
                 checkBox_options_gmp_autodetect.Checked = true;
                 b_options_rescan_comports.Enabled = false;
@@ -1022,16 +1021,16 @@ namespace GrassTrack
             RefreshComPortList();
             
             // gm version
-            if (Settings.Default.GrassMasterType == GrassMasterVersion.NONE)
+            if (Settings.Default.GrassMasterType == GrassMasterVersion.PRO)
             {
                 r_options_gmPro.Checked = true;
                 r_options_gm2.Checked = false;
                 r_options_gm1.Checked = false;
                 checkBox_options_gmp_autodetect.Enabled = true;
                 
-                // Auto-detect is only offered for meter type NONE. For ONE and TWO the port must
+                // Auto-detect is only offered for the PRO meter. For ONE and TWO the port must
                 // be picked by hand.
-                if (Settings.Default.SerialConnectionType == SerialConnectionType.Automatic)
+                if (Settings.Default.SerialConnectionType == SerialConnectionType.Auto)
                 {
                     c_options_comPortSelect.Enabled = false;
                     l_options_comport.Enabled = false;
@@ -1074,7 +1073,7 @@ namespace GrassTrack
 
 
             // measurements
-            if (Settings.Default.Units == MeasurementUnits.EU)
+            if (Settings.Default.Units == UnitsType.kg_ha)
             {
                 r_options_kgha.Checked = true;
                 r_options_lbac.Checked = false;

@@ -359,7 +359,7 @@ namespace GrassTrack
                 RefreshFeedWedgeOptionLabels();
                 
                 // A ChartType of Price maps to the cover-per-area radio button.
-                if (O.Default.ChartType == ChartType.Price)
+                if (O.Default.ChartType == ChartType.MassPerArea)
                 {
                     r_ct_massPerArea.Checked = true;
                     r_ct_mass.Checked = false;
@@ -610,7 +610,7 @@ namespace GrassTrack
             // Device-change notifications are tied to this form's window handle. Reading Handle
             // here creates the handle if it does not exist yet.
             USBPort.RegisterForDeviceChange(true, this.Handle);
-            if (O.Default.SerialConnectionType == SerialConnectionType.USB)
+            if (O.Default.SerialConnectionType == SerialConnectionType.Auto)
             {
                 // Auto-connect at startup applies only when the connection type is USB. A serial
                 // connection uses the port chosen on the options tab.
@@ -788,7 +788,7 @@ namespace GrassTrack
 
         private void RefreshChartTitles()
         {
-            if (O.Default.ChartType == ChartType.Price)
+            if (O.Default.ChartType == ChartType.MassPerArea)
             {
                 GT_Manager.Chart.ChartAreas["ChartArea1"].Axes[1].Title = "Cover (" + GT_Manager.UnitsAsString_mass_per_area() + ")";
             }

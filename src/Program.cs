@@ -6,7 +6,6 @@ using System.Net.NetworkInformation;
 using System.Threading;
 using System.Collections.Specialized;
 using System.Net;
-using GrassTrack.Tools;
 using System.Reflection;
 using System.Resources;
 using System.Runtime.InteropServices;

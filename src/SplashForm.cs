@@ -23,6 +23,9 @@ namespace GrassTrack
             thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
+            // The caller builds the main form next; two threads creating their first form at once
+            // can crash libgdiplus, so wait until the splash form exists.
+            SpinWait.SpinUntil(() => SplashForm.loadingScreen != null);
         }
 
         static private void ShowForm()

@@ -63,6 +63,85 @@ namespace GrassTrack.Serial_Classes
             return updateProgress;
         }
 
+        public enum BOOTLOADER_ECODES { NONE, INVALID_HEX_RECORD_TYPE, ERASE, WRITE, VERIFY }
+
+        /// <summary>
+        /// Reads an Intel HEX file into FLASHMEMORY, then erases, writes and verifies each flash
+        /// block that the file fills, leaving out the bootloader's own area. Returns a
+        /// BOOTLOADER_ECODES value; a record type other than data, end of file or extended address
+        /// returns before anything is erased.
+        /// </summary>
+        public static int WriteHexFileToApplicationMemory(string HexFile)
+        {
+            updateProgress = 0;
+            FLASHMEMORY = Enumerable.Repeat((byte)0xFF, (int)FLASHMEMORY_SIZE).ToArray();
+            bool[] blockFilled = new bool[FLASHMEMORY_SIZE / ERASE_FLASH_BLOCKSIZE];
+            uint extendedAddress = 0;
+
+            // Each record is :LLAAAATT<data>CC, with LL data bytes at address AAAA and record type TT.
+            foreach (string line in System.IO.File.ReadLines(HexFile).Where(l => l.StartsWith(":")))
+            {
+                byte[] record = ConvertHexStringToByteArray(line.Trim().Substring(1));
+                byte recordType = record[3];
+                if (recordType == 0x01) // end of file
+                {
+                    break;
+                }
+                if (recordType == 0x02 || recordType == 0x04) // extended segment or linear address
+                {
+                    extendedAddress = (uint)((record[4] << 8) | record[5]) << (recordType == 0x02 ? 4 : 16);
+                }
+                else if (recordType == 0x00) // data
+                {
+                    uint address = extendedAddress + (uint)((record[1] << 8) | record[2]);
+                    for (uint i = 0; i < record[0] && address + i < FLASHMEMORY_SIZE; i++)
+                    {
+                        FLASHMEMORY[address + i] = record[4 + i];
+                        blockFilled[(address + i) / ERASE_FLASH_BLOCKSIZE] = true;
+                    }
+                }
+                else
+                {
+                    return (int)BOOTLOADER_ECODES.INVALID_HEX_RECORD_TYPE;
+                }
+            }
+
+            List<uint> blockAddresses = new List<uint>();
+            for (uint block = 0; block < blockFilled.Length; block++)
+            {
+                uint address = block * ERASE_FLASH_BLOCKSIZE;
+                bool insideBootloader = address < BOOTLOADER_START + BOOTLOADER_SIZE && address + ERASE_FLASH_BLOCKSIZE > BOOTLOADER_START;
+                if (blockFilled[block] && !insideBootloader)
+                {
+                    blockAddresses.Add(address);
+                }
+            }
+
+            for (int x = 0; x < blockAddresses.Count; x++)
+            {
+                if (EraseFlashMemory(blockAddresses[x], 1) != 0)
+                {
+                    return (int)BOOTLOADER_ECODES.ERASE;
+                }
+                for (uint offset = 0; offset < ERASE_FLASH_BLOCKSIZE; offset += WRITE_FLASH_BLOCKSIZE)
+                {
+                    uint address = blockAddresses[x] + offset;
+                    byte[] data = FLASHMEMORY.Skip((int)address).Take((int)WRITE_FLASH_BLOCKSIZE).ToArray();
+                    if (WriteFlashMemory(address, data) != 0)
+                    {
+                        return (int)BOOTLOADER_ECODES.WRITE;
+                    }
+                    if (VerifyFlashMemory(address, data) != 0)
+                    {
+                        return (int)BOOTLOADER_ECODES.VERIFY;
+                    }
+                }
+                updateProgress = (x + 1) * 100 / blockAddresses.Count;
+            }
+            updateProgress = 100;
+            return (int)BOOTLOADER_ECODES.NONE;
+        }
+
         /// <summary>
         /// Sends three STX bytes and expects one STX echoed back. It makes up to 3 attempts, but
         /// any exception, such as a read timeout, ends the probe at once with false.

@@ -1,0 +1,29 @@
+using System.IO;
+using System.Text;
+using Xunit;
+
+namespace GrassTrack.Tests
+{
+    public class CSVFileReaderTests
+    {
+        [Fact]
+        public void ReadsQuotedCellsIntoOneReusedRow()
+        {
+            string text = "\"Back, north\",\"say \"\"hi\"\"\",3\n1,2\n\nafter blank\n";
+            using (CSVFileReader reader = new CSVFileReader(new MemoryStream(Encoding.UTF8.GetBytes(text))))
+            {
+                CSVRow row = new CSVRow();
+                Assert.True(reader.ReadRow(row));
+                Assert.Equal(new[] { "Back, north", "say \"hi\"", "3" }, row);
+
+                // The same row is reused: the shorter line drops the third cell.
+                Assert.True(reader.ReadRow(row));
+                Assert.Equal(new[] { "1", "2" }, row);
+                Assert.Equal("1,2", row.LineText);
+
+                // A blank line ends reading, as the end of the file does.
+                Assert.False(reader.ReadRow(row));
+            }
+        }
+    }
+}
