@@ -6,7 +6,13 @@ namespace GrassTrack
 {
     public class CSVFileWriter : StreamWriter
     {
-        public CSVFileWriter(string filename) : base(filename)
+        public CSVFileWriter(string filename) : base(DeleteOldFile(filename))
+        {
+        }
+
+        // Runs before the base constructor opens the file, so an older file of that name (read-only
+        // after a download) is replaced and the file written stays.
+        private static string DeleteOldFile(string filename)
         {
             try
             {
@@ -17,6 +23,7 @@ namespace GrassTrack
                 Console.WriteLine(ex.ToString());
                 Console.WriteLine(filename + " does not exist! Creating new csv file with name: " + filename);
             }
+            return filename;
         }
 
         public void WriteRow(CSVRow row) // Write a CSV row to the CSV file

@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Starts GrassTrack under Mono on the current DISPLAY: builds it if needed, mends the saved user
-# settings, then runs it.
+# settings, starts the stand-ins (the meter on /dev/ttyUSB7), runs the program and stops them after.
+# Arguments go to the meter stand-in, for example --model II.
 set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build -nologo -v quiet src/GrassTrack.csproj
@@ -39,4 +40,8 @@ open(path, 'w').write('''<?xml version="1.0" encoding="utf-8"?>
 ''' % settings)
 PY
 
-mono "$exe"
+shim=$(bash stubs/meter/shim.sh)
+bash stubs/meter/start.sh "$@" &
+meter=$!
+trap 'kill $meter 2>/dev/null' EXIT
+LD_PRELOAD=$shim mono "$exe"

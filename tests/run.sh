@@ -8,4 +8,6 @@ XDG_CONFIG_HOME=$(mktemp -d)
 XDG_DATA_HOME=$(mktemp -d)
 export XDG_CONFIG_HOME XDG_DATA_HOME
 trap 'rm -rf "$XDG_CONFIG_HOME" "$XDG_DATA_HOME"' EXIT
+LD_PRELOAD=$(bash stubs/meter/shim.sh)
+export LD_PRELOAD
 dotnet test tests/GrassTrack.Tests "$@"

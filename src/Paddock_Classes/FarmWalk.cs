@@ -200,7 +200,7 @@ namespace GrassTrack.Paddock_Classes
                             //equation params
                             float intercept = float.Parse(row[14]);
                             float slope = float.Parse(row[15]);
-                            paddockEquation = new PaddockEquation(Units.kg, intercept, slope);
+                            paddockEquation = new PaddockEquation(Units.kg, slope, intercept);
                             if (row[13] == "lb")
                             {
                                 paddockEquation.Units = Units.lb;

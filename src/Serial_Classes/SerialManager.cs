@@ -40,6 +40,8 @@ namespace GrassTrack.Serial_Classes
 
         public static void Initialize()
         {
+            // A port that goes away during a download stops it and raises Event_GM_DownloadDisconnect.
+            Event_AvailableSerialPorts_Changed += OnAvailableSerialPortsChanged;
             Console.WriteLine("*\tSerial Manager Initialized");
         }
 
@@ -79,9 +81,16 @@ namespace GrassTrack.Serial_Classes
         public static void StopDownload()
         {
             // The stop command is sent before the port is closed. WriteLine reopens the port if it
-            // is already closed.
-            WriteLine("$C");
-            Console.WriteLine("SerialManager: Sent $C");
+            // is already closed; when the meter is gone it cannot, and the reset goes on without it.
+            try
+            {
+                WriteLine("$C");
+                Console.WriteLine("SerialManager: Sent $C");
+            }
+            catch (InvalidOperationException ex)
+            {
+                Console.WriteLine("SerialManager: Tried to send $C, but the port is CLOSED! : " + ex.ToString());
+            }
             
             // DownloadAllowed is cleared only after the port closes, so HandleIncomingData may
             // still run until that point.

@@ -26,6 +26,9 @@ namespace GrassTrack.Tests
             Assert.Equal(2141f, front.averageGrass_lb_per_ac);
             Assert.Equal(10800f, front.averageGrass_kg);
             Assert.Equal(Device_Subversion.V3, front.GMP_Subversion);
+            // Field 14 is the intercept, 15 the slope and 16 the intercept's sign.
+            Assert.Equal(3.5f, front.equation.Slope);
+            Assert.Equal(-120f, front.equation.Intercept);
             Assert.Equal(Units.lb, ((Paddock_GM_PRO)walk.Paddocks[2]).equation.Units);
             // Paddock 2 has no entry date: it is kept but left out of the date queries.
             Assert.Equal(DateTime.MinValue, walk.Paddocks[1].EntryDateTime);

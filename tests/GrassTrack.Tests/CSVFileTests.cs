@@ -4,7 +4,7 @@ using Xunit;
 
 namespace GrassTrack.Tests
 {
-    public class CSVFileReaderTests
+    public class CSVFileTests
     {
         [Fact]
         public void ReadsQuotedCellsIntoOneReusedRow()
@@ -24,6 +24,20 @@ namespace GrassTrack.Tests
                 // A blank line ends reading, as the end of the file does.
                 Assert.False(reader.ReadRow(row));
             }
+        }
+
+        [Fact]
+        public void WrittenFileStaysAndReplacesAnOlderReadOnlyOne()
+        {
+            string path = TestFiles.Write("GMPDATA#10_00#01_02_2020.csv", "older");
+            File.SetAttributes(path, FileAttributes.ReadOnly);
+
+            using (CSVFileWriter writer = new CSVFileWriter(path))
+            {
+                writer.WriteRow(new CSVRow { "1", "Back, north", "say \"hi\"" });
+            }
+
+            Assert.Equal(new[] { "1,\"Back, north\",\"say \"\"hi\"\"\"" }, File.ReadAllLines(path));
         }
     }
 }
