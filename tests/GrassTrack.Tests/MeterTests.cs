@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using GrassTrack.Paddock_Classes;
 using GrassTrack.Properties;
+using GrassTrack.Forms;
 using GrassTrack.Serial_Classes;
 using Xunit;
 
@@ -47,37 +48,158 @@ namespace GrassTrack.Tests
             }
         }
 
+        /// <summary>Clicks Start Download and lets the form run until the download ends; returns the messages shown.</summary>
+        static string[] DownloadThroughTheDownloadTab(params DialogResult[] answers)
+        {
+            string[] messages = null;
+            Ui.Run(() =>
+            {
+                GrassTrackForm form = Ui.Form;
+                Timer downloadTimer = Ui.Field<Timer>(form, "timer_download");
+                messages = Ui.Answering(() =>
+                {
+                    Ui.Call(form, "b_downloadStart_Click", form, EventArgs.Empty);
+                    Assert.True(Ui.PumpUntil(() => { HandOnReceivedLines(); return !downloadTimer.Enabled; }, 40));
+                }, answers).ToArray();
+                Assert.True(Ui.Field<Button>(form, "b_downloadStart").Enabled);
+            });
+            return messages;
+        }
+
+        static FarmWalk NewestFarmWalk()
+        {
+            string file = Directory.GetFiles(TestFiles.CsvFolder, "GMPDATA#*.csv").OrderBy(File.GetLastWriteTime).Last();
+            FarmWalk walk = new FarmWalk(file);
+            walk.Load();
+            return walk;
+        }
+
         [Fact]
         public void DownloadTabStoresTheMetersFarmWalk()
+        {
+            using (MeterStandIn meter = StartMeter())
+            {
+                Assert.Equal(new[] { "Download complete. Data has been stored in GrassTrack. Would you like to view the data now?" },
+                    DownloadThroughTheDownloadTab(DialogResult.Yes));
+            }
+
+            string file = Directory.GetFiles(TestFiles.CsvFolder, "GMPDATA#*.csv").OrderBy(File.GetLastWriteTime).Last();
+            Assert.Matches(@"GMPDATA#\d\d_\d\d#\d\d_\d\d_\d{4}\.csv$", file);
+            Assert.True((File.GetAttributes(file) & FileAttributes.ReadOnly) != 0);
+            FarmWalk walk = NewestFarmWalk();
+            Paddock_GM_PRO creek = (Paddock_GM_PRO)walk.Paddocks[2];
+            Assert.Equal("Creek", creek.name);
+            Assert.Equal(6.0f, creek.area_ha);
+            Assert.Equal(new DateTime(2026, 12, 1, 9, 5, 0), creek.EntryDateTime);
+            Assert.Equal(2780f, creek.averageGrass_kg_per_ha);
+            Assert.Equal(3.2f, creek.equation.Slope);
+            Assert.Equal(-150f, creek.equation.Intercept);
+            Assert.Equal(8, walk.GetDateOrderedPaddocks().Count(p => p.PaddockNumber <= 12));
+        }
+
+        [Fact]
+        public void ProVersion2DownloadAsksForTheMetersUnits()
+        {
+            using (MeterStandIn meter = StartMeter("--version 2.4"))
+            {
+                string[] messages = DownloadThroughTheDownloadTab(DialogResult.No, DialogResult.No);
+                Assert.Equal("Is the GrassMaster Pro set to use metric units?", messages[0]);
+            }
+            Paddock_GM_PRO creek = (Paddock_GM_PRO)NewestFarmWalk().Paddocks[2];
+            Assert.Equal(Device_Subversion.V2, creek.GMP_Subversion);
+            Assert.Equal(6.0f, creek.area_ac);
+            Assert.Equal(2.4f, creek.area_ha);
+        }
+
+        [Fact]
+        public void DownloadFromAnotherModelIsRefused()
+        {
+            using (MeterStandIn meter = StartMeter())
+            {
+                Settings.Default.GrassMasterType = GrassMasterVersion.TWO;
+                string[] messages = DownloadThroughTheDownloadTab();
+                Settings.Default.GrassMasterType = GrassMasterVersion.PRO;
+                Assert.Equal(new[] { "Data received did not match the expected GrassMaster version. To change connected GrassMaster options, see File -> Options." }, messages);
+            }
+        }
+
+        [Fact]
+        public void UploadTabSendsEveryRowToTheMeter()
         {
             using (MeterStandIn meter = StartMeter())
             {
                 Ui.Run(() =>
                 {
                     GrassTrackForm form = Ui.Form;
-                    Timer downloadTimer = Ui.Field<Timer>(form, "timer_download");
+                    DataGridView grid = GT_Manager.UploadData_GridView;
+                    grid.Rows.Clear();
+                    // Two rows added with the button and typed in, as the user does.
+                    Ui.Call(form, "b_uploadAddPaddockData_Click", form, EventArgs.Empty);
+                    Ui.Call(form, "b_uploadAddPaddockData_Click", form, EventArgs.Empty);
+                    object[][] typed = { new object[] { "9", "Bridge", "23.1", "Kikuyu" }, new object[] { "10", "Far end", "1.5", "Timothy" } };
+                    for (int row = 0; row < 2; row++)
+                        for (int cell = 0; cell < 4; cell++)
+                            grid.Rows[row].Cells[cell].Value = typed[row][cell];
+
                     var messages = Ui.Answering(() =>
                     {
-                        Ui.Call(form, "b_downloadStart_Click", form, EventArgs.Empty);
-                        Assert.True(Ui.PumpUntil(() => { HandOnReceivedLines(); return !downloadTimer.Enabled; }, 40));
+                        Ui.Call(form, "b_upload_Click", form, EventArgs.Empty);
+                        Form window = null;
+                        Assert.True(Ui.PumpUntil(() => (window = Application.OpenForms.OfType<UploadWindow>().FirstOrDefault()) != null
+                            && Ui.Field<RichTextBox>(window, "t_uploadMessage").Text == "Upload Complete"));
+                        Assert.Equal("2/2", Ui.Field<RichTextBox>(window, "t_status").Text);
+                        window.Close();
                     }, DialogResult.Yes);
-                    Assert.Equal(new[] { "Download complete. Data has been stored in GrassTrack. Would you like to view the data now?" }, messages);
-                    Assert.True(Ui.Field<Button>(form, "b_downloadStart").Enabled);
+                    Assert.StartsWith("The paddocks entered will be uploaded", messages.Single());
+                    Assert.True(form.Enabled);
+                    Assert.False(SerialManager.uploadError);
                 });
 
-                string file = Directory.GetFiles(TestFiles.CsvFolder, "GMPDATA#*.csv").OrderBy(File.GetLastWriteTime).Last();
-                Assert.Matches(@"GMPDATA#\d\d_\d\d#\d\d_\d\d_\d{4}\.csv$", file);
-                Assert.True((File.GetAttributes(file) & FileAttributes.ReadOnly) != 0);
-                FarmWalk walk = new FarmWalk(file);
-                walk.Load();
-                Paddock_GM_PRO creek = (Paddock_GM_PRO)walk.Paddocks[2];
-                Assert.Equal("Creek", creek.name);
-                Assert.Equal(6.0f, creek.area_ha);
-                Assert.Equal(new DateTime(2026, 12, 1, 9, 5, 0), creek.EntryDateTime);
-                Assert.Equal(2780f, creek.averageGrass_kg_per_ha);
-                Assert.Equal(3.2f, creek.equation.Slope);
-                Assert.Equal(-150f, creek.equation.Intercept);
-                Assert.Equal(8, walk.GetDateOrderedPaddocks().Count(p => p.PaddockNumber <= 12));
+                DownloadThroughTheDownloadTab(DialogResult.No);
+            }
+            Paddock_GM_PRO bridge = (Paddock_GM_PRO)NewestFarmWalk().Paddocks[8];
+            Assert.Equal("Bridge", bridge.name);
+            Assert.Equal(23.1f, bridge.area_ha);
+            Assert.Equal((int)GrassType.Kikuyu, bridge.grassType);
+            Assert.Equal("Far end", ((Paddock_GM_PRO)NewestFarmWalk().Paddocks[9]).name);
+        }
+
+        static string HexRecord(int address, byte type, params byte[] data)
+        {
+            byte[] record = new byte[] { (byte)data.Length, (byte)(address >> 8), (byte)address, type }.Concat(data).ToArray();
+            byte checksum = (byte)(-record.Sum(b => b));
+            return ":" + BitConverter.ToString(record.Concat(new[] { checksum }).ToArray()).Replace("-", "");
+        }
+
+        [Fact]
+        public void InstallFirmwareWritesTheHexFileOutsideTheBootloader()
+        {
+            byte[] application = Enumerable.Range(0x20, 20).Select(b => (byte)b).ToArray();
+            string hexFile = TestFiles.Write("firmware.hex",
+                HexRecord(0x0000, 0x04, 0x00, 0x00),
+                HexRecord(0x0010, 0x00, 0x11, 0x22, 0x33, 0x44), // inside the meter's 2 KB bootloader
+                HexRecord(0x103C, 0x00, application),            // two flash blocks
+                HexRecord(0x0000, 0x01));
+            using (MeterStandIn meter = StartMeter())
+            {
+                Assert.Equal(0, SerialManager.InstallFirmware(hexFile));
+                Assert.Equal(100, Bootloader.FirmwareUpdateProgress());
+                byte[] flash = File.ReadAllBytes(meter.FlashFile);
+                Assert.Equal(application, flash.Skip(0x103C).Take(20));
+                Assert.All(flash.Take(0x1000).Concat(flash.Skip(0x1050)), b => Assert.Equal(0xFF, b));
+                // The meter is back on its normal commands.
+                Assert.True(SerialManager.GrassMasterProIsPoweredOn());
+            }
+        }
+
+        [Fact]
+        public void InstallFirmwareRefusesAnUnknownRecordTypeBeforeErasing()
+        {
+            string hexFile = TestFiles.Write("firmware.hex", HexRecord(0x1000, 0x00, 0x20, 0x21), HexRecord(0x0000, 0x03, 0, 0, 0, 0), HexRecord(0x0000, 0x01));
+            using (MeterStandIn meter = StartMeter())
+            {
+                Assert.Equal(1, SerialManager.InstallFirmware(hexFile));
+                Assert.False(File.Exists(meter.FlashFile)); // the stand-in saves its flash on an erase or a write
             }
         }
 
