@@ -490,8 +490,10 @@ namespace GrassTrack
             {
                 if (InternetConnectionAvailable())
                 {
-                    WebClient client = new WebClient();
-                    StreamReader reader = new StreamReader(client.OpenRead("https://www.fernhill.example/GrassTrack/gtver.html"));
+                    // Both are disposed: an open response holds one of the few connections allowed
+                    // to the host, and later requests wait for it.
+                    using (WebClient client = new WebClient())
+                    using (StreamReader reader = new StreamReader(client.OpenRead("https://www.fernhill.example/GrassTrack/gtver.html")))
                     return reader.ReadToEnd();
                 }
                 else
@@ -512,8 +514,8 @@ namespace GrassTrack
             {
                 if (InternetConnectionAvailable())
                 {
-                    WebClient client = new WebClient();
-                    StreamReader reader = new StreamReader(client.OpenRead("https://www.fernhill.example/GrassTrack/firmver.html"));
+                    using (WebClient client = new WebClient())
+                    using (StreamReader reader = new StreamReader(client.OpenRead("https://www.fernhill.example/GrassTrack/firmver.html")))
                     // The page body is expected to hold only the version number. A failed parse is
                     // caught below and returns 0.
                     return float.Parse(reader.ReadToEnd());

@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Starts GrassTrack under Mono on the current DISPLAY: builds it if needed, mends the saved user
-# settings, starts the stand-ins (the meter on /dev/ttyUSB7), runs the program and stops them after.
+# settings, starts the stand-ins (the meter on /dev/ttyUSB7, the maker's website as the program's
+# proxy), runs the program and stops them after.
 # Arguments go to the meter stand-in, for example --model II.
 set -euo pipefail
 cd "$(dirname "$0")/.."
@@ -43,5 +44,6 @@ PY
 shim=$(bash stubs/meter/shim.sh)
 bash stubs/meter/start.sh "$@" &
 meter=$!
-trap 'kill $meter 2>/dev/null' EXIT
-LD_PRELOAD=$shim mono "$exe"
+web=$(bash stubs/web/start.sh)
+trap 'kill $meter $web 2>/dev/null' EXIT
+LD_PRELOAD=$shim http_proxy=http://127.0.0.1:${WEB_PORT:-8731} mono "$exe"

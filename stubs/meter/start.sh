@@ -5,4 +5,4 @@
 # GrassTrack opens that port only with the shim that shim.sh builds in LD_PRELOAD.
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
-exec socat PTY,link="${METER_PORT:-/dev/ttyUSB7}",raw,echo=0 EXEC:"python3 $here/meter.py $*"
+exec socat PTY,link="${METER_PORT:-/dev/ttyUSB7}",raw,echo=0 EXEC:"python3 $here/meter.py${*:+ $*}"
