@@ -14,7 +14,7 @@ namespace GrassTrack.Tests
     /// <summary>The program's serial code against the meter stand-in.</summary>
     public class MeterTests
     {
-        static MeterStandIn StartMeter(string arguments = "")
+        internal static MeterStandIn StartMeter(string arguments = "")
         {
             Ui.Run(() => { GrassTrackForm form = Ui.Form; });
             MeterStandIn meter = new MeterStandIn(arguments);

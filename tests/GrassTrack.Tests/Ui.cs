@@ -53,6 +53,10 @@ namespace GrassTrack.Tests
             {
                 if (form == null)
                 {
+                    // Mono's settings provider empties, at the first Save, each setting not yet read in
+                    // the run (the start command mends the saved file instead): read each one first.
+                    foreach (System.Configuration.SettingsProperty setting in Settings.Default.Properties)
+                        Settings.Default[setting.Name].ToString();
                     // The update checks at start-up would show their dialogs; the web stand-in's tests ask for them.
                     Settings.Default.UpdateAutocheck = false;
                     System.IO.Directory.CreateDirectory(TestFiles.CsvFolder);
