@@ -137,8 +137,8 @@ namespace GrassTrack {
 
 			lastRow.Cells[0].Value = paddockNumber;
 			lastRow.Cells[1].Value = paddockName;
-			// The area is stored as a float, which DataRowsToUpload later unboxes with a direct
-			// cast.
+			// The area is stored as a float; DataRowsToUpload reads it back from its text, as it
+			// reads an area typed into the grid.
 			lastRow.Cells[2].Value = paddockArea;
 			// Codes 1 to 10 map to names. Any other code, including 0, shows the same name as code
 			// 1.
@@ -306,7 +306,7 @@ namespace GrassTrack {
 				// If units are imperial, convert acreage to hectares
 				var value = GT_Manager.UploadData_GridView.Rows;
 				foreach (DataGridViewRow row in value) {
-					float ac = (float)row.Cells[2].Value;
+					float ac = float.Parse(row.Cells[2].Value.ToString());
 					// For example, 10 ac / 2.47105 ≈ 4.047 ha.
 					float ha = ac / 2.47105f;
 					row.Cells[2].Value = ha;

@@ -9,8 +9,9 @@ namespace GrassTrack.Forms
     public partial class UploadWindow : Form
     {
         /// <summary>
-        /// Counted once in the constructor, while the worker re-reads the row list. "Upload
-        /// Complete" shows only when the worker's count reaches this number.
+        /// Counted once in the constructor, while the worker re-reads the row list, converting acres
+        /// to hectares only then. "Upload Complete" shows only when the worker's count reaches this
+        /// number.
         /// </summary>
         int rowsToUpload;
         /// <summary>
@@ -24,7 +25,7 @@ namespace GrassTrack.Forms
         {
             InitializeComponent();
             // With zero rows both counts are 0, so "Upload Complete" shows on the first tick.
-            rowsToUpload = DataGridManager.DataRowsToUpload().Count;
+            rowsToUpload = DataGridManager.UploadDataGridEntriesCount();
             timer.Start();
         }
 

@@ -123,38 +123,42 @@ namespace GrassTrack.Tests
             }
         }
 
+        /// <summary>Adds a row per paddock with the button, types its cells and uploads them with the Upload button.</summary>
+        static void UploadThroughTheUploadTab(params string[][] typedRows)
+        {
+            Ui.Run(() =>
+            {
+                GrassTrackForm form = Ui.Form;
+                DataGridView grid = GT_Manager.UploadData_GridView;
+                grid.Rows.Clear();
+                foreach (string[] typed in typedRows)
+                {
+                    Ui.Call(form, "b_uploadAddPaddockData_Click", form, EventArgs.Empty);
+                    for (int cell = 0; cell < 4; cell++)
+                        grid.Rows[grid.Rows.Count - 1].Cells[cell].Value = typed[cell];
+                }
+
+                var messages = Ui.Answering(() =>
+                {
+                    Ui.Call(form, "b_upload_Click", form, EventArgs.Empty);
+                    Form window = null;
+                    Assert.True(Ui.PumpUntil(() => (window = Application.OpenForms.OfType<UploadWindow>().FirstOrDefault()) != null
+                        && Ui.Field<RichTextBox>(window, "t_uploadMessage").Text == "Upload Complete"));
+                    Assert.Equal(typedRows.Length + "/" + typedRows.Length, Ui.Field<RichTextBox>(window, "t_status").Text);
+                    window.Close();
+                }, DialogResult.Yes);
+                Assert.StartsWith("The paddocks entered will be uploaded", messages.Single());
+                Assert.True(form.Enabled);
+                Assert.False(SerialManager.uploadError);
+            });
+        }
+
         [Fact]
         public void UploadTabSendsEveryRowToTheMeter()
         {
             using (MeterStandIn meter = StartMeter())
             {
-                Ui.Run(() =>
-                {
-                    GrassTrackForm form = Ui.Form;
-                    DataGridView grid = GT_Manager.UploadData_GridView;
-                    grid.Rows.Clear();
-                    // Two rows added with the button and typed in, as the user does.
-                    Ui.Call(form, "b_uploadAddPaddockData_Click", form, EventArgs.Empty);
-                    Ui.Call(form, "b_uploadAddPaddockData_Click", form, EventArgs.Empty);
-                    object[][] typed = { new object[] { "9", "Bridge", "23.1", "Kikuyu" }, new object[] { "10", "Far end", "1.5", "Timothy" } };
-                    for (int row = 0; row < 2; row++)
-                        for (int cell = 0; cell < 4; cell++)
-                            grid.Rows[row].Cells[cell].Value = typed[row][cell];
-
-                    var messages = Ui.Answering(() =>
-                    {
-                        Ui.Call(form, "b_upload_Click", form, EventArgs.Empty);
-                        Form window = null;
-                        Assert.True(Ui.PumpUntil(() => (window = Application.OpenForms.OfType<UploadWindow>().FirstOrDefault()) != null
-                            && Ui.Field<RichTextBox>(window, "t_uploadMessage").Text == "Upload Complete"));
-                        Assert.Equal("2/2", Ui.Field<RichTextBox>(window, "t_status").Text);
-                        window.Close();
-                    }, DialogResult.Yes);
-                    Assert.StartsWith("The paddocks entered will be uploaded", messages.Single());
-                    Assert.True(form.Enabled);
-                    Assert.False(SerialManager.uploadError);
-                });
-
+                UploadThroughTheUploadTab(new[] { "9", "Bridge", "23.1", "Kikuyu" }, new[] { "10", "Far end", "1.5", "Timothy" });
                 DownloadThroughTheDownloadTab(DialogResult.No);
             }
             Paddock_GM_PRO bridge = (Paddock_GM_PRO)NewestFarmWalk().Paddocks[8];
@@ -162,6 +166,19 @@ namespace GrassTrack.Tests
             Assert.Equal(23.1f, bridge.area_ha);
             Assert.Equal((int)GrassType.Kikuyu, bridge.grassType);
             Assert.Equal("Far end", ((Paddock_GM_PRO)NewestFarmWalk().Paddocks[9]).name);
+        }
+
+        [Fact]
+        public void UploadInAcresSendsHectares()
+        {
+            using (MeterStandIn meter = StartMeter())
+            {
+                Settings.Default.Units = UnitsType.lb_ac;
+                UploadThroughTheUploadTab(new[] { "11", "Acres", "10", "Chicory" });
+                Settings.Default.Units = UnitsType.kg_ha;
+                DownloadThroughTheDownloadTab(DialogResult.No);
+            }
+            Assert.Equal(4.0f, ((Paddock_GM_PRO)NewestFarmWalk().Paddocks[10]).area_ha);
         }
 
         static string HexRecord(int address, byte type, params byte[] data)

@@ -1,0 +1,277 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
+using GrassTrack.Chart_Classes;
+using GrassTrack.Forms;
+using GrassTrack.Properties;
+using Xunit;
+
+namespace GrassTrack.Tests
+{
+    /// <summary>The main window's jobs through its own handlers, as its controls call them.</summary>
+    public class FormTests
+    {
+        static readonly DateTime TestWalkDate = new DateTime(2014, 5, 9, 14, 30, 0);
+
+        static GrassTrackForm Form { get { return Ui.Form; } }
+
+        static T Control<T>(string name)
+        {
+            return Ui.Field<T>(Form, name);
+        }
+
+        static void Click(string handler)
+        {
+            Ui.Call(Form, handler, Form, EventArgs.Empty);
+        }
+
+        static Series Bars { get { return GT_Manager.Chart.Series["ChartData"]; } }
+
+        static int[] BarPaddocks()
+        {
+            return Bars.Points.Cast<DataPointGT>().Select(p => p.PaddockData.PaddockNumber).ToArray();
+        }
+
+        /// <summary>Stores the test walk in the CSV folder and picks it by its date, as the user does.</summary>
+        static void ShowTestWalk()
+        {
+            Settings.Default.GrassMasterType = GrassMasterVersion.PRO;
+            Settings.Default.Units = UnitsType.kg_ha;
+            Settings.Default.ChartType = ChartType.MassPerArea;
+            Settings.Default.ChartOrderingType = ChartOrderingType.GrassValue;
+            string path = Path.Combine(TestFiles.CsvFolder, "GMPDATA#14_30#09_05_2014.csv");
+            if (!File.Exists(path))
+                File.WriteAllLines(path, TestFiles.ProVersion3);
+            Ui.Call(Form, "ReloadFarmWalks");
+            Control<ComboBox>("dateSelector1").SelectedIndex = FarmWalkManager.FarmWalks.FindIndex(w => w.DateTime == TestWalkDate);
+        }
+
+        [Fact]
+        public void StartClosesTheSplashOnceTheMainWindowIsBuilt()
+        {
+            // Program.Main's single-instance mutex cannot be tried here: Mono does not share named
+            // mutexes between processes. Ui.Form starts as Program.Main does after that check.
+            Ui.Run(() =>
+            {
+                Assert.Equal(new[] { "Data", "Chart", "Download", "Upload", "Options", "Help" },
+                    Control<TabControl>("tabControl").TabPages.Cast<TabPage>().Select(t => t.Text));
+                Assert.True(GT_Manager.StartupComplete);
+            });
+            Form splash = Ui.Field<Form>(typeof(SplashForm), "loadingScreen");
+            for (int i = 0; i < 50 && !splash.IsDisposed; i++)
+                Thread.Sleep(100);
+            Assert.True(splash.IsDisposed);
+        }
+
+        [Fact]
+        public void DataTabShowsThePickedWalkInTheChosenUnitsAndCopiesCells()
+        {
+            Ui.Run(() =>
+            {
+                ShowTestWalk();
+                DataGridView grid = GT_Manager.RawData_GridView;
+                // Paddock 2 has no entry date, so it gets no row.
+                Assert.Equal(new object[] { 1, 3, 4 }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+                Assert.Equal("Front", grid.Rows[0].Cells[1].Value);
+                Assert.Equal(4.5f, grid.Rows[0].Cells[2].Value);
+                Assert.Equal(2400f, grid.Rows[0].Cells[11].Value);
+
+                Control<RadioButton>("r_options_lbac").Checked = true;
+                Assert.Equal("Area (ac)", grid.Columns[2].HeaderText);
+                Assert.Equal(11.1f, grid.Rows[0].Cells[2].Value);
+                Assert.Equal(2141f, grid.Rows[0].Cells[11].Value);
+                Assert.Equal("Cover (lbDM/ac)", Control<RadioButton>("r_ct_massPerArea").Text);
+                Assert.Equal("Cover (lbDM/ac)", GT_Manager.Chart.ChartAreas["ChartArea1"].Axes[1].Title);
+                Control<RadioButton>("r_options_kgha").Checked = true;
+                Assert.Equal("Area (ha)", grid.Columns[2].HeaderText);
+                Assert.Equal(UnitsType.kg_ha, Settings.Default.Units);
+
+                grid.ClearSelection();
+                grid.Rows[1].Cells[1].Selected = true;
+                Click("rightClick_Copy_Click");
+                Assert.Equal("Creek", Clipboard.GetText().Trim());
+            });
+        }
+
+        [Fact]
+        public void ChartTabDrawsTheWalkWithItsTotalsAndFollowsTheControls()
+        {
+            Ui.Run(() =>
+            {
+                ShowTestWalk();
+                Assert.Equal(new[] { 4, 1, 3 }, BarPaddocks());
+                Assert.Equal("10800 kgDM", Control<Label>("apc_Ryegrass").Text);
+                Assert.Equal("15500 kgDM", Control<Label>("apc_plantain").Text);
+                Assert.Equal("31700 kgDM", Control<Label>("apc_total_mass").Text);
+                Assert.Equal("2536 kgDM/ha", Control<Label>("apc").Text);
+
+                Control<CheckBox>("checkBox_APC_ryegrass").Checked = false;
+                Assert.Equal(new[] { 4, 3 }, BarPaddocks());
+                Control<CheckBox>("checkBox_APC_ryegrass").Checked = true;
+                Control<NumericUpDown>("numericUpDown_paddockNum_To").Value = 3;
+                Assert.Equal(new[] { 1, 3 }, BarPaddocks());
+                Control<NumericUpDown>("numericUpDown_paddockNum_To").Value = 4;
+                Control<DateTimePicker>("dateTimePicker_dataRange_From").Value = new DateTime(2014, 5, 8);
+                Assert.Equal(new[] { 1, 3 }, BarPaddocks());
+                Control<DateTimePicker>("dateTimePicker_dataRange_From").Value = new DateTime(2014, 5, 1);
+
+                Control<RadioButton>("r_order_padnum").Checked = true;
+                Assert.Equal(new[] { 1, 3, 4 }, BarPaddocks());
+                Control<RadioButton>("r_order_grassvalue").Checked = true;
+                Control<RadioButton>("r_ct_mass").Checked = true;
+                Assert.Equal(new[] { 15500d, 10800d, 5400d }, Bars.Points.Select(p => p.YValues[0]));
+                Control<RadioButton>("r_ct_massPerArea").Checked = true;
+            });
+        }
+
+        static MouseEventArgs AtBar(int index, MouseButtons button = MouseButtons.None, int delta = 0)
+        {
+            ChartArea area = GT_Manager.Chart.ChartAreas["ChartArea1"];
+            return new MouseEventArgs(button, 1, (int)area.AxisX.ValueToPixelPosition(index + 0.5), (int)area.AxisY.ValueToPixelPosition(100), delta);
+        }
+
+        [Fact]
+        public void ChartBarsGiveTooltipsGoToDataHideAndZoom()
+        {
+            Ui.Run(() =>
+            {
+                ShowTestWalk();
+                Control<TabControl>("tabControl").SelectedIndex = 1;
+                // Pointing at a bar marks it; its tooltip names the paddock.
+                Ui.Call(Form, "chartFeedWedge_MouseMove", GT_Manager.Chart, AtBar(0));
+                Assert.Equal(ChartHatchStyle.Percent60, Bars.Points[0].BackHatchStyle);
+                Assert.Equal("Paddock #: 4\nName: Hill\nAverage dry matter (kg/ha): 3100\nDate: " + new DateTime(2014, 5, 1, 9, 5, 0).ToShortTimeString() + "   " + new DateTime(2014, 5, 1).ToShortDateString(),
+                    ((DataPointGT)Bars.Points[0]).GetToolTipString(false));
+
+                // Right-click on the second bar, then "Go to data": the Data tab with paddock 1's row.
+                Ui.Call(Form, "chartFeedWedge_MouseDown", GT_Manager.Chart, AtBar(1, MouseButtons.Right));
+                Click("goToDataToolStripMenuItem_Click");
+                Assert.Equal(0, Control<TabControl>("tabControl").SelectedIndex);
+                Assert.Equal(1, GT_Manager.RawData_GridView.SelectedRows.Cast<DataGridViewRow>().Single().Cells[0].Value);
+
+                Click("hidePaddockToolStripMenuItem_Click");
+                Assert.Equal(new[] { 4, 3 }, BarPaddocks());
+                Click("b_resetHiddenPaddocks_Click");
+                Assert.Equal(new[] { 4, 1, 3 }, BarPaddocks());
+
+                // The wheel zooms in one bar on each side, and out again.
+                Ui.Call(Form, "chData_MouseWheel", GT_Manager.Chart, AtBar(1, MouseButtons.None, 120));
+                Assert.Equal(1, ChartManager.ScaleViewWidth());
+                Ui.Call(Form, "chData_MouseWheel", GT_Manager.Chart, AtBar(1, MouseButtons.None, -120));
+                Assert.Equal(3, ChartManager.ScaleViewWidth());
+            });
+        }
+
+        static string[] PlotFeedWedge(string preGrazing, string postGrazing)
+        {
+            Control<TextBox>("input_pregrazeCover").Text = preGrazing;
+            Control<TextBox>("input_postgrazeCover").Text = postGrazing;
+            return Ui.Answering(() => Click("button_plotFeedWedge_Click")).ToArray();
+        }
+
+        [Fact]
+        public void FeedWedgeChecksItsInputsThenDrawsAndTotalsTheSurplus()
+        {
+            Ui.Run(() =>
+            {
+                ShowTestWalk();
+                Assert.Equal(new[] { "No grazing cover values have been entered." }, PlotFeedWedge("", ""));
+                Assert.Equal(new[] { "No pre-grazing cover value has been entered." }, PlotFeedWedge("", "1500"));
+                Assert.Equal(new[] { "No post-grazing cover value has been entered." }, PlotFeedWedge("3000", ""));
+                Assert.Equal(new[] { "The value entered for pre-grazing cover contains invalid characters. \nPlease enter numerical values only." }, PlotFeedWedge("3k", "1500"));
+                Assert.Equal(new[] { "The value entered for post-grazing cover contains invalid characters. \nPlease enter numerical values only." }, PlotFeedWedge("3000", "1.5"));
+                Assert.StartsWith("Values entered for post-grazing and pre-grazing cover can not be negative.", PlotFeedWedge("3000", "-1").Single());
+                Assert.StartsWith("The value entered for post-grazing cover is larger than", PlotFeedWedge("1500", "3000").Single());
+                Assert.StartsWith("The values entered for post-grazing cover and pre-grazing cover are equal.", PlotFeedWedge("2000", "2000").Single());
+                Assert.False(GT_Manager.Chart.Series["FeedWedgeLine"].Enabled);
+
+                Assert.Empty(PlotFeedWedge("3200", "2000"));
+                Assert.True(GT_Manager.Chart.Series["FeedWedgeLine"].Enabled);
+                Control<CheckBox>("checkBox_highlightSurplus").Checked = true;
+                Assert.Equal("-500", Control<TextBox>("t_surplus").Text);
+                Assert.Equal("None Percent40 Percent40", string.Join(" ", Bars.Points.Select(p => p.BackHatchStyle)));
+
+                Click("b_resetfeedwedge_Click");
+                Assert.False(GT_Manager.Chart.Series["FeedWedgeLine"].Enabled);
+                Assert.Equal("", Control<TextBox>("t_surplus").Text);
+                Assert.All(Bars.Points, p => Assert.Equal(ChartHatchStyle.None, p.BackHatchStyle));
+            });
+        }
+
+        [Fact]
+        public void PrintChartLendsTheChartToThePrintWindowAndTakesItBack()
+        {
+            // The preview's page is drawn from a screen capture through user32.dll
+            // (GT_Manager.ControlToBitmap), which Mono has not: the window's hand-over is tested.
+            Ui.Run(() =>
+            {
+                ShowTestWalk();
+                Click("b_printChart_Click");
+                Form window = Application.OpenForms.OfType<ChartPrintWindow>().Single();
+                Assert.Same(window, GT_Manager.Chart.Parent);
+                Assert.Equal(new System.Drawing.Size(842, 595), GT_Manager.Chart.Size);
+                Assert.Equal("GrassTrack farm walk chart for date : " + TestWalkDate, GT_Manager.Chart.Titles[0].Text);
+                Assert.True(GT_Manager.Chart.Titles[0].Visible);
+                Assert.False(Form.Enabled);
+
+                window.Close();
+                Assert.Same(GT_Manager.ChartContainer_GroupBox, GT_Manager.Chart.Parent);
+                Assert.False(GT_Manager.Chart.Titles[0].Visible);
+                Assert.True(Settings.Default.ChartInteractionEnabled);
+                Assert.True(Form.Enabled);
+            });
+        }
+
+        [Fact]
+        public void ExportListsTheStoredFilesPreviewsAndSavesTheChosenOne()
+        {
+            Ui.Run(() =>
+            {
+                ShowTestWalk();
+                ExportSpreadsheetWindow window = new ExportSpreadsheetWindow { PFORM = Form };
+                window.Show();
+                Assert.Equal(new[] { "No data selected. Please select a data file from the list and try again." },
+                    Ui.Answering(() => Ui.Call(window, "b_exportSelected_Click", window, EventArgs.Empty)));
+
+                ListView files = Ui.Field<ListView>(window, "listView_CSVFiles");
+                files.Items.Cast<ListViewItem>().Single(i => i.Text == "GMPDATA       14_30       09_05_2014").Selected = true;
+                Assert.StartsWith("H# GrassMaster PRO 3.1\n#\tNum\tName", Ui.Field<RichTextBox>(window, "exportExcelPreviewBox").Text);
+
+                SaveFileDialog dialog = Ui.Field<SaveFileDialog>(window, "saveFileDialog");
+                Assert.Equal("GMPDATA#14_30#09_05_2014", dialog.FileName);
+                string target = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+                dialog.FileName = target;
+                Assert.Equal(new[] { "Data was saved successfully at: " + target },
+                    Ui.Answering(() => Ui.Call(window, "saveFileDialog_FileOk", dialog, new System.ComponentModel.CancelEventArgs())));
+                Assert.Equal(TestFiles.ProVersion3, File.ReadAllLines(target));
+                window.Close();
+            });
+        }
+
+        [Fact]
+        public void ImportFromCsvAddsAnUploadRowPerNamedPaddock()
+        {
+            Ui.Run(() =>
+            {
+                ShowTestWalk();
+                GT_Manager.UploadData_GridView.Rows.Clear();
+                UploadCSVImportWindow window = new UploadCSVImportWindow { PFORM = Form };
+                window.Show();
+                Assert.Equal(new[] { "No farm walk selected. Please select a farm walk from the list and try again." },
+                    Ui.Answering(() => Ui.Call(window, "b_import_Click", window, EventArgs.Empty)));
+                Assert.Equal(0, GT_Manager.UploadData_GridView.Rows.Count);
+
+                ListBox walks = Ui.Field<ListBox>(window, "listBox_farmWalks");
+                walks.SelectedItem = TestWalkDate;
+                Ui.Call(window, "b_import_Click", window, EventArgs.Empty);
+                Assert.True(window.IsDisposed);
+                Assert.Equal(new[] { "1 Front 4.5 Ryegrass", "2 Back 2 Rye/Clover", "3 Creek 3 Rye/Clover", "4 Hill 5 Plantain" },
+                    GT_Manager.UploadData_GridView.Rows.Cast<DataGridViewRow>().Select(r => string.Join(" ", r.Cells.Cast<DataGridViewCell>().Take(4).Select(c => c.Value))));
+                GT_Manager.UploadData_GridView.Rows.Clear();
+            });
+        }
+    }
+}
