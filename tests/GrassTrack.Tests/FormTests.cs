@@ -7,6 +7,7 @@ using System.Windows.Forms.DataVisualization.Charting;
 using GrassTrack.Chart_Classes;
 using GrassTrack.Forms;
 using GrassTrack.Properties;
+using GrassTrack.Serial_Classes;
 using Xunit;
 
 namespace GrassTrack.Tests
@@ -271,6 +272,116 @@ namespace GrassTrack.Tests
                 Assert.Equal(new[] { "1 Front 4.5 Ryegrass", "2 Back 2 Rye/Clover", "3 Creek 3 Rye/Clover", "4 Hill 5 Plantain" },
                     GT_Manager.UploadData_GridView.Rows.Cast<DataGridViewRow>().Select(r => string.Join(" ", r.Cells.Cast<DataGridViewCell>().Take(4).Select(c => c.Value))));
                 GT_Manager.UploadData_GridView.Rows.Clear();
+            });
+        }
+
+        [Fact]
+        public void OptionsChooseTheModelThePortAndTheStartUpCheck()
+        {
+            using (MeterStandIn meter = MeterTests.StartMeter())
+            {
+                Ui.Run(() =>
+                {
+                    TabControl tabs = Control<TabControl>("tabControl");
+                    Control<RadioButton>("r_options_gm2").Checked = true;
+                    Assert.Equal(GrassMasterVersion.TWO, Settings.Default.GrassMasterType);
+                    Assert.DoesNotContain("Upload", tabs.TabPages.Cast<TabPage>().Select(t => t.Text));
+                    Assert.StartsWith("DMT", GT_Manager.RawData_GridView.Columns[1].HeaderText);
+                    Assert.Equal(60000, GT_Manager.GrassMaster_SerialPort.ReadTimeout);
+
+                    // The PRO brings the Upload tab back and starts on automatic detection.
+                    Control<RadioButton>("r_options_gmPro").Checked = true;
+                    Assert.Equal("Upload", tabs.TabPages[3].Text);
+                    Assert.Equal("Area (ha)", GT_Manager.RawData_GridView.Columns[2].HeaderText);
+                    Assert.Equal(SerialConnectionType.Auto, Settings.Default.SerialConnectionType);
+                    Assert.Equal(500, GT_Manager.GrassMaster_SerialPort.ReadTimeout);
+
+                    Control<CheckBox>("checkBox_options_gmp_autodetect").Checked = false;
+                    Assert.Equal(SerialConnectionType.Manual, Settings.Default.SerialConnectionType);
+                    ComboBox ports = Control<ComboBox>("c_options_comPortSelect");
+                    ports.Items.Clear();
+                    Click("b_options_rescan_comports_Click");
+                    ports.SelectedItem = meter.Port;
+                    Assert.Equal(meter.Port, Settings.Default.ManualConnectionPort);
+
+                    Control<CheckBox>("c_update_startupcheck").Checked = true;
+                    Assert.True(Settings.Default.UpdateAutocheck);
+                    Control<CheckBox>("c_update_startupcheck").Checked = false;
+                    Assert.False(Settings.Default.UpdateAutocheck);
+                });
+            }
+        }
+
+        [Fact]
+        public void StatusBarFollowsTheChosenPort()
+        {
+            using (MeterStandIn meter = MeterTests.StartMeter())
+            {
+                Ui.Run(() =>
+                {
+                    Assert.Equal("GM PRO Manually connected on " + meter.Port, Control<Label>("l_gmStatusText2").Text);
+                    meter.Unplug();
+                    SerialManager.Update(100);
+                    Assert.Equal("GrassMaster disconnected", Control<Label>("l_gmStatusText2").Text);
+                    Assert.Equal(SerialConnectionStatus.Disconnected, Settings.Default.SerialConnectionStatus);
+                });
+            }
+        }
+
+        [Fact]
+        public void HelpTabShowsItsTopicsAndTheAboutWindow()
+        {
+            Ui.Run(() =>
+            {
+                RichTextBox topic = Control<RichTextBox>("TextBox_RTF_HelpTopic_Display");
+                TabControl tabs = Control<TabControl>("tabControl");
+                tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Text == "Help");
+                foreach (var link in new[] { "downloads:Downloading", "uploads:Uploading", "datatab:Data", "chart:Chart", "connections:Connections" })
+                {
+                    Ui.Call(Form, "l_help_topic_" + link.Split(':')[0] + "_LinkClicked", Form, null);
+                    Assert.StartsWith(link.Split(':')[1] + "\n", topic.Text);
+                    Assert.True(topic.Visible);
+                }
+                Ui.Call(Form, "l_return_helptopics_home_LinkClicked", Form, null);
+                Assert.False(topic.Visible);
+
+                Ui.Call(Form, "l_help_topic_about_LinkClicked", Form, null);
+                Form about = Application.OpenForms.OfType<AboutWindow>().Single();
+                Assert.Equal("Version 1.0.17", Ui.Field<Label>(about, "l_version").Text);
+                Assert.False(Form.Enabled);
+                Ui.Call(about, "b_close_Click", about, EventArgs.Empty);
+                Assert.True(Form.Enabled);
+            });
+        }
+
+        [Fact]
+        public void UploadValidationNamesTheFirstProblem()
+        {
+            Ui.Run(() =>
+            {
+                DataGridView grid = GT_Manager.UploadData_GridView;
+                Func<object[], string> check = row =>
+                {
+                    grid.Rows.Clear();
+                    if (row != null)
+                        grid.Rows.Add(row);
+                    bool valid = true;
+                    string message = Ui.Answering(() => valid = DataGridManager.UploadDataIsValid()).SingleOrDefault();
+                    Assert.Equal(message == null, valid);
+                    return message;
+                };
+                Assert.Equal("No paddocks have been entered.", check(null));
+                Assert.StartsWith("One or more of the paddocks added to the upload list do not have values entered for their paddock numbers.", check(new object[] { null, "A", "1", "Kikuyu" }));
+                Assert.StartsWith("One or more of the paddocks added to the upload list do not have values entered for their areas.", check(new object[] { "5", "A", null, "Kikuyu" }));
+                Assert.StartsWith("One or more of the paddocks added to the upload list do not have values entered for their grass types.", check(new object[] { "5", "A", "1", null }));
+                foreach (string number in new[] { "0", "801", "12.5" })
+                    Assert.StartsWith("One or more of the paddocks added to the upload list have invalid values entered for their paddock numbers.", check(new object[] { number, "A", "1", "Kikuyu" }));
+                foreach (string area in new[] { "-0.1", "1000", "x" })
+                    Assert.StartsWith("One or more of the paddocks added to the upload list have invalid values entered for their areas.", check(new object[] { "5", "A", area, "Kikuyu" }));
+                // A name may be left out, and the ranges' ends are allowed.
+                Assert.Null(check(new object[] { "800", null, "999.9", "Kikuyu" }));
+                Assert.Null(check(new object[] { "1", "A", "0", "Kikuyu" }));
+                grid.Rows.Clear();
             });
         }
     }

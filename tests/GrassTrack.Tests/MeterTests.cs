@@ -141,11 +141,17 @@ namespace GrassTrack.Tests
                 var messages = Ui.Answering(() =>
                 {
                     Ui.Call(form, "b_upload_Click", form, EventArgs.Empty);
-                    Form window = null;
-                    Assert.True(Ui.PumpUntil(() => (window = Application.OpenForms.OfType<UploadWindow>().FirstOrDefault()) != null
-                        && Ui.Field<RichTextBox>(window, "t_uploadMessage").Text == "Upload Complete"));
-                    Assert.Equal(typedRows.Length + "/" + typedRows.Length, Ui.Field<RichTextBox>(window, "t_status").Text);
-                    window.Close();
+                    Form window = Application.OpenForms.OfType<UploadWindow>().Single();
+                    try
+                    {
+                        string done = typedRows.Length + "/" + typedRows.Length;
+                        Assert.True(Ui.PumpUntil(() => Ui.Field<RichTextBox>(window, "t_status").Text == done
+                            && Ui.Field<RichTextBox>(window, "t_uploadMessage").Text == "Upload Complete"));
+                    }
+                    finally
+                    {
+                        window.Close();
+                    }
                 }, DialogResult.Yes);
                 Assert.StartsWith("The paddocks entered will be uploaded", messages.Single());
                 Assert.True(form.Enabled);

@@ -62,6 +62,7 @@ namespace GrassTrack.Tests
                     System.IO.Directory.CreateDirectory(TestFiles.CsvFolder);
                     SplashForm.ShowSplashScreen();
                     form = new GrassTrackForm();
+                    form.Show();
                 }
                 return form;
             }

@@ -74,9 +74,15 @@ namespace GrassTrack.Tests
                 {
                     Click("b_updateGMP_firmware_Click");
                     Form window = Application.OpenForms.OfType<FirmwareWindow>().Single();
-                    Assert.True(Ui.PumpUntil(() => Ui.Field<Button>(window, "b_close").Enabled, 60));
-                    status = Ui.Field<Label>(window, "l_status").Text;
-                    window.Close();
+                    try
+                    {
+                        Assert.True(Ui.PumpUntil(() => Ui.Field<Button>(window, "b_close").Enabled, 60));
+                        status = Ui.Field<Label>(window, "l_status").Text;
+                    }
+                    finally
+                    {
+                        window.Close();
+                    }
                 }, DialogResult.Yes, DialogResult.Yes);
                 Assert.True(Ui.Form.Enabled);
             });
