@@ -112,6 +112,32 @@ namespace GrassTrack.Tests
         }
 
         [Fact]
+        public void GrassMasterTwoDownloadEndsAfterItsLinesAndIsStored()
+        {
+            using (MeterStandIn meter = StartMeter("--model II"))
+            {
+                Settings.Default.GrassMasterType = GrassMasterVersion.TWO;
+                try
+                {
+                    Assert.Single(DownloadThroughTheDownloadTab(DialogResult.No));
+                }
+                finally
+                {
+                    Settings.Default.GrassMasterType = GrassMasterVersion.PRO;
+                }
+            }
+            string file = Directory.GetFiles(TestFiles.CsvFolder, "GM2DATA#*.csv").Single();
+            FarmWalk walk = new FarmWalk(file);
+            walk.Load();
+            Paddock_GM_2 creek = (Paddock_GM_2)walk.Paddocks[2];
+            Assert.Equal(2780, creek.DMT);
+            Assert.Equal(331, creek.CMR);
+            Assert.Equal("GrassMaster 2 V1.3", creek.GrassMasterVersion);
+            Assert.Equal(500, creek.Offset);
+            Assert.Null(walk.Paddocks[5]);
+        }
+
+        [Fact]
         public void DownloadFromAnotherModelIsRefused()
         {
             using (MeterStandIn meter = StartMeter())
