@@ -236,7 +236,7 @@ namespace GrassTrack
 
                 if (Properties.Settings.Default.Units == UnitsType.kg_ha)
                 {
-                    // The pre-and-post chart labels covers per area. Other chart types show plain
+                    // The cover-per-area chart labels covers per area. Other chart types show plain
                     // mass in the matching unit.
                     r_ct_massPerArea.Text = "Average dry matter (kg/ha)";
                     if (Properties.Settings.Default.ChartType == ChartType.MassPerArea)

@@ -358,7 +358,7 @@ namespace GrassTrack
                 RefreshChartTabLabels();
                 RefreshFeedWedgeOptionLabels();
                 
-                // A ChartType of Price maps to the cover-per-area radio button.
+                // A ChartType of MassPerArea maps to the cover-per-area radio button.
                 if (O.Default.ChartType == ChartType.MassPerArea)
                 {
                     r_ct_massPerArea.Checked = true;
@@ -612,7 +612,7 @@ namespace GrassTrack
             USBPort.RegisterForDeviceChange(true, this.Handle);
             if (O.Default.SerialConnectionType == SerialConnectionType.Auto)
             {
-                // Auto-connect at startup applies only when the connection type is USB. A serial
+                // Auto-connect at startup applies only with automatic detection. A manual
                 // connection uses the port chosen on the options tab.
                 if (USBClass.GetUSBDevice(GMP_DEVID, ref ListOfUSBDeviceProperties, false))
                 {

@@ -26,7 +26,7 @@ saved = {}
 if os.path.exists(path):
     saved = dict(re.findall(r'<setting name="(\w+)" serializeAs="String">\s*<value>([^<]*?)</value>', open(path).read()))
 settings = ''.join('  <setting name="%s" serializeAs="String">\n    <value>%s</value>\n  </setting>\n'
-                   % (name, saved.get(name, '').strip() and saved[name] or escape(value)) for name, value in defaults.items())
+                   % (name, saved.get(name, '').strip() or escape(value)) for name, value in defaults.items())
 os.makedirs(folder, exist_ok=True)
 open(path, 'w').write('''<?xml version="1.0" encoding="utf-8"?>
 <configuration>

@@ -354,7 +354,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public BorderSkin BorderSkin { get; } = new BorderSkin();
 
         public event EventHandler<ChartPaintEventArgs> PostPaint;
+#pragma warning disable 67 // raised by a user's scrolling, which this stand-in does not offer
         public event EventHandler<ViewEventArgs> AxisViewChanged;
+#pragma warning restore 67
 
         public void BeginInit() { }
         public void EndInit() { }
