@@ -15,7 +15,13 @@ namespace GrassTrack.Tests
         static readonly DateTime May1 = new DateTime(2014, 5, 1), May8 = new DateTime(2014, 5, 8), May9 = new DateTime(2014, 5, 9);
         static readonly GrassType[] AllTypes = (GrassType[])Enum.GetValues(typeof(GrassType));
 
-        static Series Bars { get { return GT_Manager.Chart.Series["ChartData"]; } }
+        internal static Series Bars { get { return GT_Manager.Chart.Series["ChartData"]; } }
+
+        /// <summary>The paddock numbers of the chart's bars, in their order.</summary>
+        internal static int[] BarPaddocks()
+        {
+            return Bars.Points.Cast<DataPointGT>().Select(p => p.PaddockData.PaddockNumber).ToArray();
+        }
 
         /// <summary>The test walk, unloaded and loaded as the form's date selector does: paddocks 1, 3 and 4 have cover.</summary>
         static FarmWalk Walk()
@@ -30,7 +36,7 @@ namespace GrassTrack.Tests
         static int[] Draw(DateTime from, DateTime to, int min, int max, params GrassType[] types)
         {
             ChartManager.DrawFarmwalk(Walk(), from, to, min, max, (types.Length == 0 ? AllTypes : types).ToList());
-            return Bars.Points.Cast<DataPointGT>().Select(p => p.PaddockData.PaddockNumber).ToArray();
+            return BarPaddocks();
         }
 
         static void UseSettings(ChartOrderingType ordering, ChartType chartType = ChartType.MassPerArea)
@@ -80,7 +86,6 @@ namespace GrassTrack.Tests
                 Assert.Equal(new[] { 1, 4 }, Draw(May1, May9, 1, 800, GrassType.Ryegrass, GrassType.Plantain));
 
                 int[] drawn = Draw(May1, May9, 1, 800);
-                ChartManager.AddPaddockToHiddenList(((DataPointGT)Bars.Points[1]).PaddockData);
                 ChartManager.DrawFarmwalk(null, May1, May9, 1, 800, AllTypes.ToList()); // no walk: the chart is left alone
                 Assert.Equal(3, Bars.Points.Count);
                 FarmWalk walk = Walk();
@@ -88,10 +93,10 @@ namespace GrassTrack.Tests
                 ChartManager.ResetHiddenPaddocks();
                 ChartManager.AddPaddockToHiddenList(walk.Paddocks[2]);
                 ChartManager.DrawFarmwalk(walk, May1, May9, 1, 800, AllTypes.ToList());
-                Assert.Equal(new[] { 1, 4 }, Bars.Points.Cast<DataPointGT>().Select(p => p.PaddockData.PaddockNumber));
+                Assert.Equal(new[] { 1, 4 }, BarPaddocks());
                 ChartManager.ResetHiddenPaddocks();
                 ChartManager.DrawFarmwalk(walk, May1, May9, 1, 800, AllTypes.ToList());
-                Assert.Equal(drawn, Bars.Points.Cast<DataPointGT>().Select(p => p.PaddockData.PaddockNumber));
+                Assert.Equal(drawn, BarPaddocks());
             });
         }
 

@@ -29,11 +29,11 @@ namespace GrassTrack.Tests
             Ui.Call(Form, handler, Form, EventArgs.Empty);
         }
 
-        static Series Bars { get { return GT_Manager.Chart.Series["ChartData"]; } }
+        static Series Bars { get { return ChartTests.Bars; } }
 
         static int[] BarPaddocks()
         {
-            return Bars.Points.Cast<DataPointGT>().Select(p => p.PaddockData.PaddockNumber).ToArray();
+            return ChartTests.BarPaddocks();
         }
 
         /// <summary>Stores the test walk in the CSV folder and picks it by its date, as the user does.</summary>

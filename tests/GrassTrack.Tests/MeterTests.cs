@@ -66,10 +66,14 @@ namespace GrassTrack.Tests
             return messages;
         }
 
+        static string NewestFile()
+        {
+            return Directory.GetFiles(TestFiles.CsvFolder, "GMPDATA#*.csv").OrderBy(File.GetLastWriteTime).Last();
+        }
+
         static FarmWalk NewestFarmWalk()
         {
-            string file = Directory.GetFiles(TestFiles.CsvFolder, "GMPDATA#*.csv").OrderBy(File.GetLastWriteTime).Last();
-            FarmWalk walk = new FarmWalk(file);
+            FarmWalk walk = new FarmWalk(NewestFile());
             walk.Load();
             return walk;
         }
@@ -83,7 +87,7 @@ namespace GrassTrack.Tests
                     DownloadThroughTheDownloadTab(DialogResult.Yes));
             }
 
-            string file = Directory.GetFiles(TestFiles.CsvFolder, "GMPDATA#*.csv").OrderBy(File.GetLastWriteTime).Last();
+            string file = NewestFile();
             Assert.Matches(@"GMPDATA#\d\d_\d\d#\d\d_\d\d_\d{4}\.csv$", file);
             Assert.True((File.GetAttributes(file) & FileAttributes.ReadOnly) != 0);
             FarmWalk walk = NewestFarmWalk();
