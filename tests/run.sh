@@ -5,6 +5,8 @@
 # stand-in's files, which the tests change. The meter stand-ins are started by the tests.
 set -euo pipefail
 cd "$(dirname "$0")/.."
+# Restore and build first: the package restore would follow http_proxy to the web stand-in.
+dotnet build -nologo -v quiet tests/GrassTrack.Tests
 XDG_CONFIG_HOME=$(mktemp -d)
 XDG_DATA_HOME=$(mktemp -d)
 WEB_SITE=$(mktemp -d)
@@ -14,4 +16,4 @@ export XDG_CONFIG_HOME XDG_DATA_HOME WEB_SITE WEB_LOG WEB_PORT
 cp -r stubs/web/site/. "$WEB_SITE"
 web=$(bash stubs/web/start.sh)
 trap 'kill $web; rm -rf "$XDG_CONFIG_HOME" "$XDG_DATA_HOME" "$WEB_SITE"' EXIT
-LD_PRELOAD=$(bash stubs/meter/shim.sh) http_proxy=http://127.0.0.1:$WEB_PORT dotnet test tests/GrassTrack.Tests "$@"
+LD_PRELOAD=$(bash stubs/meter/shim.sh) http_proxy=http://127.0.0.1:$WEB_PORT dotnet test --no-build tests/GrassTrack.Tests "$@"
