@@ -450,7 +450,11 @@ namespace GrassTrack
             {
                 // Indexes the farm walk list by the date selector's position, which only holds
                 // while the selector items are filled from that list in the same order. With no
-                // item selected the index is -1 and the lookup throws.
+                // item selected the index is -1 and there is no current walk.
+                if (dateSelector1.SelectedIndex < 0)
+                {
+                    return null;
+                }
                 return FarmWalkManager.FarmWalks[dateSelector1.SelectedIndex];
             }
         }

@@ -313,6 +313,39 @@ namespace GrassTrack.Tests
         }
 
         [Fact]
+        public void StartAppliesTheSavedOptionsWithNoWalkChosen()
+        {
+            using (MeterStandIn meter = MeterTests.StartMeter())
+            {
+                Ui.Run(() =>
+                {
+                    // As at start-up on a fresh install: no walk stored, the window's defaults shown,
+                    // lb/ac, a manual port and no update check saved.
+                    Control<ComboBox>("dateSelector1").Items.Clear();
+                    FarmWalkManager.FarmWalks.Clear();
+                    Control<RadioButton>("r_options_kgha").Checked = true;
+                    Control<CheckBox>("checkBox_options_gmp_autodetect").Checked = true;
+                    Control<CheckBox>("c_update_startupcheck").Checked = true;
+                    Settings.Default.Units = UnitsType.lb_ac;
+                    Settings.Default.SerialConnectionType = SerialConnectionType.Manual;
+                    Settings.Default.UpdateAutocheck = false;
+                    GT_Manager.GrassMaster_SerialPort.ReadTimeout = System.IO.Ports.SerialPort.InfiniteTimeout;
+
+                    Ui.Call(Form, "ApplyUserSettings");
+                    Assert.True(Control<RadioButton>("r_options_lbac").Checked);
+                    Assert.False(Control<CheckBox>("checkBox_options_gmp_autodetect").Checked);
+                    Assert.Equal(meter.Port, Control<ComboBox>("c_options_comPortSelect").SelectedItem);
+                    Assert.False(Control<CheckBox>("c_update_startupcheck").Checked);
+                    Assert.Equal(500, GT_Manager.GrassMaster_SerialPort.ReadTimeout);
+
+                    Control<RadioButton>("r_options_kgha").Checked = true;
+                    Assert.Equal(UnitsType.kg_ha, Settings.Default.Units);
+                    Ui.Call(Form, "ReloadFarmWalks");
+                });
+            }
+        }
+
+        [Fact]
         public void StatusBarFollowsTheChosenPort()
         {
             using (MeterStandIn meter = MeterTests.StartMeter())
