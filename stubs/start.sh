@@ -6,12 +6,16 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build -nologo -v quiet src/GrassTrack.csproj
-exe=$PWD/src/bin/Debug/net48/GrassTrack.exe
+# The program runs through the DataReceived stand-in, built beside it with its binding settings.
+bin=$PWD/src/bin/Debug/net48
+exe=$bin/GrassTrackHost.exe
+[ "$exe" -nt stubs/DataReceived/DataReceivedHost.cs ] || mcs -nologo -target:winexe -out:"$exe" stubs/DataReceived/DataReceivedHost.cs
+cp "$bin/GrassTrack.exe.config" "$exe.config"
 
 # Mono's settings provider saves every setting not assigned in a run as an empty value, and a
 # setting missing from the file reads as empty once the program has saved (an empty port name
 # then throws at every timer tick). Each empty or missing user setting gets its default back,
-# as Properties/Settings.Designer.cs gives it.
+# as Properties/Settings.Designer.cs gives it. Mono keeps the file under the started exe's name.
 python3 - "$exe" <<'PY'
 import hashlib, os, re, sys
 from xml.sax.saxutils import escape
@@ -20,7 +24,7 @@ designer = open('src/Properties/Settings.Designer.cs').read()
 defaults = dict((name, value) for value, name in re.findall(
     r'UserScopedSettingAttribute\(\)\]\s*\[[^\]]*\]\s*\[[^(]*DefaultSettingValueAttribute\("([^"]*)"\)\]\s*public \S+ (\w+)', designer))
 folder = os.path.join(os.environ.get('XDG_DATA_HOME') or os.path.expanduser('~/.local/share'), 'GrassTrack',
-                      'GrassTrack.exe_Url_' + hashlib.sha1(('file://' + exe).encode()).hexdigest())
+                      os.path.basename(exe) + '_Url_' + hashlib.sha1(('file://' + exe).encode()).hexdigest())
 path = os.path.join(folder, 'user.config')
 saved = {}
 if os.path.exists(path):

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using GrassTrack.Paddock_Classes;
 using GrassTrack.Properties;
@@ -23,14 +24,17 @@ namespace GrassTrack.Tests
         }
 
         /// <summary>
-        /// Mono never raises SerialPort.DataReceived, so the lines that arrived are handed to
-        /// SerialManager.HandleIncomingData as the form's DataReceived handler would hand them.
+        /// Mono never raises SerialPort.DataReceived by itself, so the port's own event is raised
+        /// for the lines that arrived, and reaches the form's handler through its subscription.
         /// </summary>
+        static readonly MethodInfo onDataReceived = typeof(SerialPort).GetMethod("OnDataReceived",
+            BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(SerialDataReceivedEventArgs) }, null);
+
         static void HandOnReceivedLines()
         {
             SerialPort port = GT_Manager.GrassMaster_SerialPort;
             while (SerialManager.DownloadAllowed && port.IsOpen && port.BytesToRead > 0)
-                SerialManager.HandleIncomingData(port, null);
+                onDataReceived.Invoke(port, new object[] { null });
         }
 
         [Fact]
