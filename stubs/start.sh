@@ -6,11 +6,9 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 dotnet build -nologo -v quiet src/GrassTrack.csproj
-# The program runs through the DataReceived stand-in, built beside it with its binding settings.
-bin=$PWD/src/bin/Debug/net48
-exe=$bin/GrassTrackHost.exe
+# The program runs through the DataReceived stand-in, built beside it.
+exe=$PWD/src/bin/Debug/net48/GrassTrackHost.exe
 [ "$exe" -nt stubs/DataReceived/DataReceivedHost.cs ] || mcs -nologo -target:winexe -out:"$exe" stubs/DataReceived/DataReceivedHost.cs
-cp "$bin/GrassTrack.exe.config" "$exe.config"
 
 # Mono's settings provider saves every setting not assigned in a run as an empty value, and a
 # setting missing from the file reads as empty once the program has saved (an empty port name
