@@ -1,7 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using GrassTrack.Paddock_Classes;
 using GrassTrack.Properties;
@@ -17,17 +14,13 @@ namespace GrassTrack.Forms
     {
         public Form PFORM;
 
-        // The walks in the same order as the list box items.
-        private List<FarmWalk> farmWalks = new List<FarmWalk>();
-
         public UploadCSVImportWindow()
         {
             InitializeComponent();
-            string csvDirectory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "GrassTrack/CSV/");
-            foreach (string filePath in Directory.GetFiles(csvDirectory).Where(f => Path.GetFileName(f).Contains("GMP")))
+            // The Upload tab is shown only for the PRO, so the walk list holds the PRO walks, in the
+            // same order as the list box items.
+            foreach (FarmWalk farmWalk in FarmWalkManager.FarmWalks)
             {
-                FarmWalk farmWalk = new FarmWalk(filePath);
-                farmWalks.Add(farmWalk);
                 listBox_farmWalks.Items.Add(farmWalk.DateTime);
             }
         }
@@ -45,7 +38,7 @@ namespace GrassTrack.Forms
                 return;
             }
 
-            FarmWalk farmWalk = farmWalks[listBox_farmWalks.SelectedIndex];
+            FarmWalk farmWalk = FarmWalkManager.FarmWalks[listBox_farmWalks.SelectedIndex];
             farmWalk.Load();
             foreach (Paddock_GM_PRO paddock in farmWalk.Paddocks)
             {
