@@ -27,12 +27,13 @@ namespace GrassTrack
            
             int currentChar = 0; // character pointer that indicates where we are parsing the current line    
             int currentcolumn = 0; // set the column to 0 , the first column, this is the same as the array index numbers
-            // A trailing comma adds no empty last cell: "a," gives one cell, but ",b" gives two,
-            // "" and "b".
-            while (currentChar  < row.LineText.Length) // while the current character is not last character
+            // Every comma is followed by a cell, so "a," gives "a" and "", and ",b" gives "" and
+            // "b".
+            bool cellLeft = true;
+            while (cellLeft) // while a cell is left to read, even an empty one after a last comma
             {
                 string cellvalue;
-                if (row.LineText[currentChar] == '"') // if the current character is a quote, assume we are parsing a quoted whole csv cell
+                if (currentChar < row.LineText.Length && row.LineText[currentChar] == '"') // if the current character is a quote, assume we are parsing a quoted whole csv cell
                 {
                     currentChar++; // skip to the next char, or the actual returncell value
                     int fromchar = currentChar; // the start of the csv return cell
@@ -75,7 +76,8 @@ namespace GrassTrack
                 // Skips the closing quote and anything after it up to the comma, so in "ab"x,c the
                 // first cell reads ab.
                 for (; currentChar < row.LineText.Length && row.LineText[currentChar] != ',';currentChar++); //seek to the next comma                
-                if (currentChar < row.LineText.Length) // skip past the comma
+                cellLeft = currentChar < row.LineText.Length;
+                if (cellLeft) // skip past the comma
                     currentChar++;
             }
             while (row.Count > currentcolumn) // remove columns left over from an earlier, longer row

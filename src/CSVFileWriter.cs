@@ -16,6 +16,8 @@ namespace GrassTrack
         {
             try
             {
+                // A read-only file can't be deleted on Windows, and a missing one throws here.
+                File.SetAttributes(filename, FileAttributes.Normal);
                 File.Delete(filename); // delete it if there is one already
             }
             catch (IOException ex)

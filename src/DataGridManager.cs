@@ -293,18 +293,26 @@ namespace GrassTrack {
 		}
 
 		/// <summary>
-		/// Returns the grid's own row collection. In imperial mode the area cells are overwritten
-		/// with hectares, so the grid shows hectares afterwards.
+		/// Returns the grid's own rows. In imperial mode it returns copies of the rows with the
+		/// areas in hectares, so the grid keeps the acres and each call converts them once.
 		/// </summary>
-		public static DataGridViewRowCollection DataRowsToUpload() {
+		public static List<DataGridViewRow> DataRowsToUpload() {
 			
 			if (Properties.Settings.Default.Units == UnitsType.kg_ha) {
-				return GT_Manager.UploadData_GridView.Rows;
+				return GT_Manager.UploadData_GridView.Rows.Cast<DataGridViewRow>().ToList();
 			}
 			else {
 
 				// If units are imperial, convert acreage to hectares
-				var value = GT_Manager.UploadData_GridView.Rows;
+				var value = new List<DataGridViewRow>();
+				foreach (DataGridViewRow gridRow in GT_Manager.UploadData_GridView.Rows) {
+					DataGridViewRow copy = (DataGridViewRow)gridRow.Clone();
+					// Only the cells that the upload reads, 0 to 3, are copied; the delete button stays out.
+					for (int cell = 0; cell < 4; cell++) {
+						copy.Cells[cell].Value = gridRow.Cells[cell].Value;
+					}
+					value.Add(copy);
+				}
 				foreach (DataGridViewRow row in value) {
 					float ac = float.Parse(row.Cells[2].Value.ToString());
 					// For example, 10 ac / 2.47105 ≈ 4.047 ha.

@@ -34,7 +34,7 @@ namespace GrassTrack.DataGrid_Classes
             gridColumn_Offset.HeaderText = "Offset";
             gridColumn_DownloadDateTime.HeaderText = "Download date";
             // The quoted slashes give a literal '/' whatever the culture's date separator is.
-            gridColumn_DownloadDateTime.DefaultCellStyle.Format = "dd'/'MM'/'yyyy hh:mm";
+            gridColumn_DownloadDateTime.DefaultCellStyle.Format = "dd'/'MM'/'yyyy HH:mm";
             gridColumn_Version.HeaderText = "GrassMaster version"; 
 
             if ((int)Settings.Default.Units == (int)UnitsType.kg_ha)

@@ -34,7 +34,7 @@ namespace GrassTrack.DataGrid_Classes
             gridColumn_Offset.HeaderText = "Offset";
             gridColumn_DownloadDateTime.HeaderText = "Download date";
             // Quoted slashes keep '/' as the separator under any culture.
-            gridColumn_DownloadDateTime.DefaultCellStyle.Format = "dd'/'MM'/'yyyy hh:mm";
+            gridColumn_DownloadDateTime.DefaultCellStyle.Format = "dd'/'MM'/'yyyy HH:mm";
             gridColumn_Version.HeaderText = "GrassMaster version";
 
             if ((int)Settings.Default.Units == (int)UnitsType.kg_ha)

@@ -42,7 +42,7 @@ namespace GrassTrack.DataGrid_Classes
             gm_pro_gridColumn_EntryDate.HeaderText = "Entry date";
             // Quoted slashes give a literal '/' regardless of the culture's date separator. The
             // download date column uses the same format.
-            gm_pro_gridColumn_EntryDate.DefaultCellStyle.Format = "dd'/'MM'/'yyyy hh:mm";
+            gm_pro_gridColumn_EntryDate.DefaultCellStyle.Format = "dd'/'MM'/'yyyy HH:mm";
             gm_pro_gridColumn_SoilCMR.HeaderText = "Soil CMR";
             gm_pro_gridColumn_AirCMR.HeaderText = "Raw air CMR";
             gm_pro_gridColumn_SampleCount.HeaderText = "Sample count";
@@ -52,7 +52,7 @@ namespace GrassTrack.DataGrid_Classes
             gm_pro_gridColumn_Temperature.HeaderText = "Temperature (°C)";
             gm_pro_gridColumn_AverageDryMatter.HeaderText = "Average dry matter";
             gm_pro_gridColumn_DownloadDate.HeaderText = "Download date";
-            gm_pro_gridColumn_DownloadDate.DefaultCellStyle.Format = "dd'/'MM'/'yyyy hh:mm";
+            gm_pro_gridColumn_DownloadDate.DefaultCellStyle.Format = "dd'/'MM'/'yyyy HH:mm";
             gm_pro_gridColumn_GrassMasterVersion.HeaderText = "GrassMaster version";
             gm_pro_gridColumn_Slope.HeaderText = "Equation slope";
             gm_pro_gridColumn_Intercept.HeaderText = "Equation intercept";

@@ -137,7 +137,7 @@ namespace GrassTrack.Paddock_Classes
                 UnitsType? fileUnitsType = null;
 
                 // read CSV# header
-                if (row.Count > 1)
+                if (row.Count > 2)
                 {
                     //units data
                     if (row[2].Contains("Units : "))
@@ -405,14 +405,15 @@ namespace GrassTrack.Paddock_Classes
         #region GrassValue Ordering
         /// <summary>
         /// An ascending sort then Reverse gives largest first, with ties in reverse array order.
-        /// The key is read from every slot, so no slot may be null. Other models get null. The
-        /// three methods below follow the same rules.
+        /// Null slots are left out. Other models get null. The three methods below follow the
+        /// same rules.
         /// </summary>
         public List<Paddock_GM_PRO> PaddocksOrderedBy_MassPerArea_GMP()
         {
             if (GM_Version == GrassMasterVersion.PRO)
             {
                 List<Paddock_GM_PRO> p = (from o in new List<Paddock_GM_PRO>(paddocks.Cast<Paddock_GM_PRO>())
+                                          where o != null
                                           orderby o.averageGrass_kg_per_ha
                                           select o).ToList();
                 p.Reverse();
@@ -425,6 +426,7 @@ namespace GrassTrack.Paddock_Classes
             if (GM_Version == GrassMasterVersion.PRO)
             {
                 List<Paddock_GM_PRO> p = (from o in new List<Paddock_GM_PRO>(paddocks.Cast<Paddock_GM_PRO>())
+                                          where o != null
                                           orderby o.averageGrass_kg
                                           select o).ToList();
                 p.Reverse();
@@ -437,6 +439,7 @@ namespace GrassTrack.Paddock_Classes
             if (GM_Version == GrassMasterVersion.TWO)
             {
                 List<Paddock_GM_2> p = (from o in new List<Paddock_GM_2>(paddocks.Cast<Paddock_GM_2>())
+                                          where o != null
                                           orderby o.DMT
                                           select o).ToList();
                 p.Reverse();
@@ -449,6 +452,7 @@ namespace GrassTrack.Paddock_Classes
             if (GM_Version == GrassMasterVersion.ONE)
             {
                 List<Paddock_GM_1> p = (from o in new List<Paddock_GM_1>(paddocks.Cast<Paddock_GM_1>())
+                                        where o != null
                                         orderby o.DMT
                                         select o).ToList();
                 p.Reverse();
@@ -513,8 +517,8 @@ namespace GrassTrack.Paddock_Classes
         #region Sort by Datetime & Paddock Number Methods
         /// <summary>
         /// Results are newest first, leaving out null slots and MinValue (unrecorded) dates. Any
-        /// exception gives null instead of a list, for example when paddocks is null because the
-        /// file name matched no model.
+        /// exception gives an empty list, for example when paddocks is null because the file name
+        /// matched no model.
         /// </summary>
         public List<Paddock_Base> GetDateOrderedPaddocks()
         {
@@ -533,7 +537,7 @@ namespace GrassTrack.Paddock_Classes
             }
             catch (Exception e)
             {
-                return null;
+                return new List<Paddock_Base>();
             }
         }
         public List<Paddock_Base> GetDateOrderedPaddocksWithinRange(DateTime startDate, DateTime endDate)

@@ -9,7 +9,7 @@ namespace GrassTrack.Tests
         [Fact]
         public void ReadsQuotedCellsIntoOneReusedRow()
         {
-            string text = "\"Back, north\",\"say \"\"hi\"\"\",3\n1,2\n\nafter blank\n";
+            string text = "\"Back, north\",\"say \"\"hi\"\"\",3\n1,2\n4,\n\nafter blank\n";
             using (CSVFileReader reader = new CSVFileReader(new MemoryStream(Encoding.UTF8.GetBytes(text))))
             {
                 CSVRow row = new CSVRow();
@@ -20,6 +20,9 @@ namespace GrassTrack.Tests
                 Assert.True(reader.ReadRow(row));
                 Assert.Equal(new[] { "1", "2" }, row);
                 Assert.Equal("1,2", row.LineText);
+                // A comma at the end is followed by an empty last cell.
+                Assert.True(reader.ReadRow(row));
+                Assert.Equal(new[] { "4", "" }, row);
 
                 // A blank line ends reading, as the end of the file does.
                 Assert.False(reader.ReadRow(row));

@@ -72,6 +72,7 @@ namespace GrassTrack.Tests
             Assert.Equal("GrassMaster 2 V1.3", first.GrassMasterVersion);
             Assert.Null(two.Paddocks[1]); // an empty slot of the meter's dump
             Assert.Equal(2100, ((Paddock_GM_2)two.Paddocks[2]).DMT);
+            Assert.Equal(new[] { 3, 1 }, two.PaddocksOrderedBy_DMT_GM2().Select(p => p.PaddockNumber));
 
             FarmWalk one = new FarmWalk(TestFiles.Write("GM1DATA#09_15#11_06_2016.csv",
                 "GrassMaster 1 V1.0 DM 1400 kg/ha OFFSET= 450 kg/ha",
@@ -84,6 +85,7 @@ namespace GrassTrack.Tests
             Assert.Equal(450, onlyOne.Offset);
             Assert.Equal("GrassMaster 1 V1.0", onlyOne.GrassMasterVersion);
             Assert.Equal(new DateTime(2016, 6, 11, 9, 15, 0), onlyOne.EntryDateTime);
+            Assert.Same(onlyOne, one.PaddocksOrderedBy_DMT_GM1().Single());
         }
 
         [Fact]
