@@ -44,7 +44,7 @@ namespace GrassTrack
         public static int ChartBarAlpha
         {
             get { return ChartManager.chartBarAlpha; }
-            set { ChartManager.chartBarAlpha = value; }
+            set { ChartManager.chartBarAlpha = value; defaultColor = Color.FromArgb(value, defaultColor); }
         }
 
 
@@ -323,9 +323,8 @@ namespace GrassTrack
 
                 for (int i = 0; i < allDataPointsGT.Count(); i++)
                 {
-                    // X is set from the position in the sorted list before the zero check, so
-                    // skipped zero-cover paddocks leave gaps in X positions; in paddock-number
-                    // mode X is also the list index, so gaps appear there too.
+                    // X is set from the position in the sorted list before the zero check;
+                    // zero-cover paddocks sort to the end, so they leave no gaps between bars.
                     allDataPointsGT[i].XValue = i + 0.5f;
 
                     // Paddocks with zero cover are never added to the chart, yet counts used for
@@ -343,7 +342,9 @@ namespace GrassTrack
                 {
                     if (allDataPointsGT[i].YValues[0] != 0d)
                     {
-                        allDataPointsGT[i].XValue = i + 0.5f;
+                        // X follows the bars added so far, so skipped zero-cover paddocks leave
+                        // no gaps.
+                        allDataPointsGT[i].XValue = GT_Manager.Chart.Series["ChartData"].Points.Count + 0.5f;
                         GT_Manager.Chart.Series["ChartData"].Points.Add(allDataPointsGT[i]);
                     }
                 }
@@ -531,11 +532,16 @@ namespace GrassTrack
 
             // Font size scales with bars in view: 0.4 of chart width per visible bar, e.g. a 1000
             // px chart showing 50 bars gives 8 pt, capped at 15 pt below.
-            chartDrawFont = new Font(chartDrawFont.FontFamily, (0.4f) * (GT_Manager.Chart.Width) / ScaleViewWidth());
+            // Each replaced font is disposed, so repaints do not use up GDI handles.
+            Font previousFont = chartDrawFont;
+            chartDrawFont = new Font(previousFont.FontFamily, (0.4f) * (GT_Manager.Chart.Width) / ScaleViewWidth());
+            previousFont.Dispose();
 
             if(chartDrawFont.Size >= MaxTextSize)
             {
-                chartDrawFont = new Font(chartDrawFont.FontFamily, MaxTextSize);
+                previousFont = chartDrawFont;
+                chartDrawFont = new Font(previousFont.FontFamily, MaxTextSize);
+                previousFont.Dispose();
             }
 
             if (GT_Manager.Chart.Series["ChartData"].Points.Count == 0)

@@ -10,6 +10,12 @@ namespace GrassTrack
             {
                 components.Dispose();
             }
+            // The captured chart image and the print document are released with the window.
+            if (disposing)
+            {
+                if (ChartImage != null) ChartImage.Dispose();
+                CurrentPrintDocument.Dispose();
+            }
             base.Dispose(disposing);
         }
 

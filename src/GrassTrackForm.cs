@@ -140,9 +140,8 @@ namespace GrassTrack
                 MessageBox.Show("The value entered for post-grazing cover is larger than the value entered for pre-grazing cover. Please refer to the manual if you require instructions on how to calculate pre-grazing and post-grazing cover.", "Error");
                 return;
             }
-            // This compares the raw text, so "50" and "050" count as different here. Equal values
-            // entered that way still get past this check.
-            if (input_pregrazeCover.Text == input_postgrazeCover.Text)
+            // This compares the parsed values, so "50" and "050" count as equal here.
+            if (preGrazeLevel == postGrazeLevel)
             {
                 MessageBox.Show("The values entered for post-grazing cover and pre-grazing cover are equal. The feed wedge cannot be determined. Please refer to the manual if you require instructions on how to calculate pre-grazing and post-grazing cover.", "Error");
                 return;
@@ -432,15 +431,18 @@ namespace GrassTrack
                     currentPoint.BackSecondaryColor = Color.White;
                     currentPoint.BackHatchStyle = ChartHatchStyle.Percent60;
 
-                    // try - why are null refs being passed here?
                     try
                     {
-                        // leaves next hit-test point highlighted, resets the first point
+                        // leaves next hit-test point highlighted, resets the first point; before the
+                        // first hover or click there is no previous point to reset
                         if (previousPoint != currentPoint)
                         {
-                            previousPoint.BackSecondaryColor = Color.Black;
-                            previousPoint.BackHatchStyle = ChartHatchStyle.None;
-                            previousPoint.BorderWidth = 1;
+                            if (previousPoint != null)
+                            {
+                                previousPoint.BackSecondaryColor = Color.Black;
+                                previousPoint.BackHatchStyle = ChartHatchStyle.None;
+                                previousPoint.BorderWidth = 1;
+                            }
                             previousPoint = currentPoint;
                         }
 
@@ -524,9 +526,9 @@ namespace GrassTrack
             
             // get all needed chart area x and y coords
             int chartMarginLeft = (int)GT_Manager.Chart.ChartAreas["ChartArea1"].AxisX.ValueToPixelPosition(0.0);
-            // The top limit is the Y value of the first visible point. If that point is not the
-            // tallest in view, points above it are treated as off-chart.
-            int chartMarginTop = (int)GT_Manager.Chart.ChartAreas["ChartArea1"].AxisY.ValueToPixelPosition(GT_Manager.Chart.Series["ChartData"].Points[ChartManager.ScaleViewStart()].YValues[0]);
+            // The top limit is the Y value of the point under the mouse, so each bar is on the
+            // chart up to its own top.
+            int chartMarginTop = (int)GT_Manager.Chart.ChartAreas["ChartArea1"].AxisY.ValueToPixelPosition(currentPoint.YValues[0]);
             // Using Count as the X value puts the right limit one slot past the last point.
             int chartMarginRight = (int)GT_Manager.Chart.ChartAreas["ChartArea1"].AxisX.ValueToPixelPosition(GT_Manager.Chart.Series["ChartData"].Points.Count);
             int chartMarginBottom = (int)GT_Manager.Chart.ChartAreas["ChartArea1"].AxisY.ValueToPixelPosition(0.0);

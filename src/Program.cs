@@ -106,9 +106,18 @@ namespace GrassTrack
                     {"message", errorMessage}
                 };
                 // UploadValues sends the collection as a form-encoded POST and blocks until the
-                // service responds.
-                using (var client = new WebClient())
-                    client.UploadValues(url, nvc);
+                // service responds. A failed upload is told to the user, not thrown from this handler.
+                try
+                {
+                    using (var client = new WebClient())
+                        client.UploadValues(url, nvc);
+                }
+                catch (WebException webException)
+                {
+                    Console.WriteLine("Error report not sent: " + webException);
+                    MessageBox.Show("Error report not sent. The report service could not be reached.", "Error");
+                    return;
+                }
 
                 Console.WriteLine("Error report sent.");
                 MessageBox.Show("Error report sent. Thank you for your consideration.", "GrassTrack");

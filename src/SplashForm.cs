@@ -24,8 +24,9 @@ namespace GrassTrack
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             // The caller builds the main form next; two threads creating their first form at once
-            // can crash libgdiplus, so wait until the splash form exists.
-            SpinWait.SpinUntil(() => SplashForm.loadingScreen != null);
+            // can crash libgdiplus, so wait until the splash form exists. CloseForm needs its window
+            // handle too.
+            SpinWait.SpinUntil(() => SplashForm.loadingScreen != null && SplashForm.loadingScreen.IsHandleCreated);
         }
 
         static private void ShowForm()

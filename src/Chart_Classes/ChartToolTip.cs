@@ -9,6 +9,7 @@ namespace GrassTrack.Chart_Classes
         {
             // With OwnerDraw on, text appears only if the Draw event is handled.
             this.OwnerDraw = true;
+            InitializeComponent();
         }
 
         private void InitializeComponent()

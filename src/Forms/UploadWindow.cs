@@ -107,9 +107,18 @@ namespace GrassTrack.Forms
                     break;
                 }
                 SerialManager.UploadRowToGrassMaster(higDataRow);
-                rowsUploaded = rowsUploaded + 1;
+                // A row the meter refused is not counted, so the count never reaches the total.
+                if (SerialManager.uploadError == false)
+                {
+                    rowsUploaded = rowsUploaded + 1;
+                }
                 // Adds 50 ms per row, so 100 rows take at least 5 seconds.
                 System.Threading.Thread.Sleep(50);
+            }
+            // An error on the last row ends the loop without the check above.
+            if (SerialManager.uploadError == true)
+            {
+                abortUpload = true;
             }
 
             SerialManager.StopUpload();

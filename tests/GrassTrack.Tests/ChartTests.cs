@@ -70,6 +70,15 @@ namespace GrassTrack.Tests
                 Assert.Equal(new[] { 1, 3, 4 }, Draw(May1, May9, 1, 800));
                 Assert.Equal(new[] { 0.5, 1.5, 2.5 }, Bars.Points.Select(p => p.XValue));
                 Assert.Equal(3, GT_Manager.Chart.ChartAreas["ChartArea1"].AxisX.Maximum);
+
+                // Paddock 1 with no area has no mass and no bar; the bars after it leave no gap.
+                UseSettings(ChartOrderingType.PaddockNumber, ChartType.Mass);
+                FarmWalk noArea = new FarmWalk(TestFiles.Write("GMPDATA#14_30#09_05_2014.csv", TestFiles.ProVersion3.Select(l => l.Replace("1,Front,4.5", "1,Front,0.0")).ToArray()));
+                noArea.Unload();
+                noArea.Load();
+                ChartManager.DrawFarmwalk(noArea, May1, May9, 1, 800, AllTypes.ToList());
+                Assert.Equal(new[] { 3, 4 }, BarPaddocks());
+                Assert.Equal(new[] { 0.5, 1.5 }, Bars.Points.Select(p => p.XValue));
             });
         }
 
@@ -118,6 +127,11 @@ namespace GrassTrack.Tests
                 Assert.Equal(new[] { 3200d, 2000d }, wedge.Points.Select(p => p.YValues[0]));
                 Assert.Equal("None Percent40 Percent40", string.Join(" ", Bars.Points.Select(p => p.BackHatchStyle)));
                 Assert.Equal(100f - 200f - 400f, ChartManager.GetSurplusTotal(), 3);
+
+                // A line that starts further along still runs through both of its points.
+                FeedWedge.SetFeedWedge(3200, 2000, 1, 4);
+                Assert.Equal(3200f, FeedWedge.Y_Value_at_X(1), 3);
+                Assert.Equal(2000f, FeedWedge.Y_Value_at_X(4), 3);
 
                 ChartManager.SetFeedWedge(0, 0, false);
                 Draw(May1, May9, 1, 800);

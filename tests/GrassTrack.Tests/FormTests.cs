@@ -79,6 +79,7 @@ namespace GrassTrack.Tests
                 Assert.Equal("Front", grid.Rows[0].Cells[1].Value);
                 Assert.Equal(4.5f, grid.Rows[0].Cells[2].Value);
                 Assert.Equal(2400f, grid.Rows[0].Cells[11].Value);
+                Assert.Equal("09/05/2014 14:30", grid.Rows[0].Cells[12].FormattedValue);
 
                 Control<RadioButton>("r_options_lbac").Checked = true;
                 Assert.Equal("Area (ac)", grid.Columns[2].HeaderText);
@@ -128,10 +129,10 @@ namespace GrassTrack.Tests
             });
         }
 
-        static MouseEventArgs AtBar(int index, MouseButtons button = MouseButtons.None, int delta = 0)
+        static MouseEventArgs AtBar(int index, MouseButtons button = MouseButtons.None, int delta = 0, double cover = 100)
         {
             ChartArea area = GT_Manager.Chart.ChartAreas["ChartArea1"];
-            return new MouseEventArgs(button, 1, (int)area.AxisX.ValueToPixelPosition(index + 0.5), (int)area.AxisY.ValueToPixelPosition(100), delta);
+            return new MouseEventArgs(button, 1, (int)area.AxisX.ValueToPixelPosition(index + 0.5), (int)area.AxisY.ValueToPixelPosition(cover), delta);
         }
 
         [Fact]
@@ -163,6 +164,12 @@ namespace GrassTrack.Tests
                 Assert.Equal(1, ChartManager.ScaleViewWidth());
                 Ui.Call(Form, "chData_MouseWheel", GT_Manager.Chart, AtBar(1, MouseButtons.None, -120));
                 Assert.Equal(3, ChartManager.ScaleViewWidth());
+
+                // By paddock number the last bar (3100) is taller than the first (2400): its top still has a tooltip.
+                Control<RadioButton>("r_order_padnum").Checked = true;
+                Ui.Call(Form, "chartFeedWedge_MouseMove", GT_Manager.Chart, AtBar(2, cover: 3000));
+                Assert.Equal(ChartHatchStyle.Percent60, Bars.Points[2].BackHatchStyle);
+                Control<RadioButton>("r_order_grassvalue").Checked = true;
             });
         }
 

@@ -118,6 +118,12 @@ namespace GrassTrack.Tests
                 Assert.Single(Ui.Answering(() => Ui.Call(typeof(Program), "Application_ThreadException", null, error), DialogResult.No));
                 Assert.False(File.Exists(log));
 
+                // A report service that fails (the stand-in cannot write its log) is told, not thrown.
+                Directory.CreateDirectory(log);
+                string[] failed = Ui.Answering(() => Ui.Call(typeof(Program), "Application_ThreadException", null, error), DialogResult.Yes).ToArray();
+                Directory.Delete(log);
+                Assert.Equal("Error report not sent. The report service could not be reached.", failed[1]);
+
                 string[] messages = Ui.Answering(() => Ui.Call(typeof(Program), "Application_ThreadException", null, error), DialogResult.Yes).ToArray();
                 Assert.Equal("Error report sent. Thank you for your consideration.", messages[1]);
             });
