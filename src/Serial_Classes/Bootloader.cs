@@ -230,7 +230,14 @@ namespace GrassTrack.Serial_Classes
 
                 if (sequnce.Count > 1)
                 {
-                    if (sequnce[sequnce.Count - 1] == ETX && sequnce[sequnce.Count - 2] != DLE)
+                    // An ETX is escaped only by an odd run of DLEs before it: DLE DLE is an
+                    // escaped DLE data byte, and an ETX after it ends the frame.
+                    int precedingDLEs = 0;
+                    for (int x = sequnce.Count - 2; x >= 0 && sequnce[x] == DLE; x--)
+                    {
+                        precedingDLEs++;
+                    }
+                    if (sequnce[sequnce.Count - 1] == ETX && precedingDLEs % 2 == 0)
                     {
                         Sequence_done = true;
                     }
@@ -238,8 +245,8 @@ namespace GrassTrack.Serial_Classes
             }
 
             // Removing index x-1 shifts the list left, so the byte after an escaped byte is not
-            // re-examined at its new position. With two escaped bytes in a row, only the first
-            // pair is unescaped.
+            // examined at its new position; it is still read as the next byte's predecessor, so
+            // escaped bytes in a row are all unescaped.
             for (int x = 0; x < sequnce.Count; x++)
             {
                 if (sequnce[x] == STX || sequnce[x] == ETX || sequnce[x] == DLE)
@@ -456,15 +463,14 @@ namespace GrassTrack.Serial_Classes
             Bootloader.Write(packet.ToArray());
             System.Threading.Thread.Sleep(400);
 
-            // Any null response returns on the first attempt, because x is always less than
-            // numTries inside the loop.
+            // A null response is read again, up to numTries attempts in all.
             int numTries = 5;
             byte[] response = new byte[0];
 
             for (int x = 0; x != numTries; x++)
             {
                 response = ReadResponse(true);
-                if (response == null && x != numTries)
+                if (response == null && x == numTries - 1)
                 {
                     Console.Write("\nFAILED!!!" + "            NO RESPONSE          " + "TIMED OUT\n");
                     return 1;
@@ -478,29 +484,9 @@ namespace GrassTrack.Serial_Classes
             responseList.RemoveAt(responseList.Count - 1);
             responseList.RemoveAt(responseList.Count - 1);
             responseList.RemoveAt(responseList.Count - 1);
-            //Remove filtering STX/ETX/DLE characters from response
-            List<int> indexes = new List<int>();
-            for (int x = 0; x < responseList.Count; x++)
-            {                
-                if (x > 0) //remove possible filtered characters where STX or ETX or DLE would be in data
-                {
-                    if (responseList[x] == (byte)STX || responseList[x] == (byte)ETX || responseList[x] == (byte)DLE)
-                    {
-                        if (responseList[x - 1] == (byte)DLE)
-                        {
-                            indexes.Add(x - 1);
-                        }
-                    }
-                }
-            }            
-            
-            // Walks from the end so earlier indexes stay valid after each removal. The loop stops
-            // before index 0.
-            for (int x = (indexes.Count() - 1); x > 0; x--)            
-            {
-                responseList.RemoveAt(indexes[x]);
-            }
-            
+            // ReadResponse has already taken out the DLEs that escaped STX, ETX and DLE bytes in
+            // the data, so what is left is compared as it is.
+
             bool printMismatchChars = false;
 
             Console.Write("\n\nReceived:");
@@ -511,9 +497,8 @@ namespace GrassTrack.Serial_Classes
                     Console.Write("\n" + BitConverter.ToString(new byte[] { (byte)((ADDRESS + x) >> 16), (byte)((ADDRESS + x) >> 8), (byte)(ADDRESS + x) }) + ": ");
                 }
 
-                // Compares only even-indexed bytes. A mismatch in an odd byte does not mark a
-                // failure.
-                if (bytesToCompare[x] != responseList.ToArray()[x])
+                // Compares both bytes of each 16-bit word.
+                if (bytesToCompare[x] != responseList.ToArray()[x] || bytesToCompare[x + 1] != responseList.ToArray()[x + 1])
                 {
                     Console.Write("[");
                     if (x + 1 < responseList.Count()) { Console.Write(BitConverter.ToString(responseList.ToArray(), x + 1, 1)); } // DO NOT SWAP BYTE ORDER SO CAN SEE DIFFS

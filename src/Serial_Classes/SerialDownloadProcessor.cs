@@ -64,7 +64,11 @@ namespace GrassTrack.Serial_Classes
         }
 
         private CSVFileWriter csvWriter;
-        public void WriteInputDataToCSVFile()
+        /// <summary>
+        /// Returns false when no file could be written, so the caller does not report the
+        /// download as stored.
+        /// </summary>
+        public bool WriteInputDataToCSVFile()
         {
             string gmVersion = "";
             string _fileName = "";
@@ -88,7 +92,7 @@ namespace GrassTrack.Serial_Classes
             if (_fileName == "")
             {
                 Console.WriteLine("No filename was generated. Possibly unable to determine GM Device version?");
-                return;
+                return false;
             }            
 
             //Verfies that the file can be opened for writing.
@@ -100,7 +104,7 @@ namespace GrassTrack.Serial_Classes
             {
                 Console.WriteLine(ex.ToString());
                 Console.WriteLine("New CSV file could not be created.");
-                return;
+                return false;
             }
 
             //Removes any blank lines from the serial data.
@@ -179,9 +183,10 @@ namespace GrassTrack.Serial_Classes
             // The file is marked read-only only after Close, because the writer needs write access
             // until then.
             System.IO.File.SetAttributes(_fileName, System.IO.FileAttributes.ReadOnly); //set the file to read-only for the user
+            return true;
         }
 
-        public void WriteInputDataToCSVFile_GMP_V2_ONLY(bool unitsAreMetric)
+        public bool WriteInputDataToCSVFile_GMP_V2_ONLY(bool unitsAreMetric)
         {
             string unitsString;
             if (unitsAreMetric) { unitsString = "Units : Metric"; }
@@ -199,7 +204,7 @@ namespace GrassTrack.Serial_Classes
             {
                 Console.WriteLine(ex.ToString());
                 Console.WriteLine("New CSV file could not be created.");
-                return;
+                return false;
             }
 
             //Removes any blank lines from the serial data.
@@ -240,6 +245,7 @@ namespace GrassTrack.Serial_Classes
 
             csvWriter.Close(); //Closes the CSV writer file
             System.IO.File.SetAttributes(_fileName, System.IO.FileAttributes.ReadOnly); //set the file to read-only for the user
+            return true;
         }
 
         private static string GenerateSaveFilename(GrassMasterVersion ConnectedGMType)

@@ -73,9 +73,19 @@ namespace GrassTrack.Serial_Classes
             }
             
             // $D is sent even if the setup above threw an exception, because WriteLine opens the
-            // port by itself when needed.
-            WriteLine("$D");
-            Console.WriteLine("SerialManager: Sent $D");
+            // port by itself when needed. A port that cannot be opened resets the download as a
+            // disconnected meter does.
+            try
+            {
+                WriteLine("$D");
+                Console.WriteLine("SerialManager: Sent $D");
+            }
+            catch (InvalidOperationException ex)
+            {
+                Console.WriteLine("SerialManager: Tried to send $D, but the port is CLOSED! : " + ex.ToString());
+                StopDownload();
+                Event_GM_DownloadDisconnect(null, EventArgs.Empty);
+            }
         }
 
         public static void StopDownload()
@@ -352,10 +362,11 @@ namespace GrassTrack.Serial_Classes
                 catch (IOException ex)
                 {
                     Console.WriteLine("SerialManager: GM was disconnected while downloading (most likely). IOException was received : " + ex.ToString());
+                    return;
                 }
                 
-                // This step is skipped on a closed port or a timeout, because those handlers stop
-                // the download and return.
+                // This step is skipped when the read failed: a closed port or a timeout stops the
+                // download, and a lost meter is stopped by the port change.
                 SerialDataProcessor.AddData(lineFromGM);
 
                 // -- Once we have received our first two lines, validate the data to ensure the correct GM version has been selected
@@ -411,22 +422,26 @@ namespace GrassTrack.Serial_Classes
             ResetDownloadProgress();
             if (!SerialDataProcessor.FinalDataIsValid())
             {
+                // Stopped first, so the silence check does not finish the download again on the
+                // next tick.
+                StopDownload();
                 Event_DownloadInvalid(null, EventArgs.Empty);
                 MessageBox.Show("Invalid data received. Please disconnect the GrassMaster and try again.", "Error");
                 return;
             }
             // Only GMP V2 data needs the unit choice from the user. Cancelling aborts the download
             // without writing a CSV.
+            bool stored = false;
             if (SerialDataProcessor.DataIs_GMP_V2())
             {
                 DialogResult metric = MessageBox.Show("Is the GrassMaster Pro set to use metric units?", "GrassMaster Units", MessageBoxButtons.YesNoCancel);
                 if (metric == DialogResult.Yes)
                 {
-                    SerialDataProcessor.WriteInputDataToCSVFile_GMP_V2_ONLY(true);
+                    stored = SerialDataProcessor.WriteInputDataToCSVFile_GMP_V2_ONLY(true);
                 }
                 if (metric == DialogResult.No)
                 {
-                    SerialDataProcessor.WriteInputDataToCSVFile_GMP_V2_ONLY(false);
+                    stored = SerialDataProcessor.WriteInputDataToCSVFile_GMP_V2_ONLY(false);
                 }
                 if (metric == DialogResult.Cancel)
                 {
@@ -439,12 +454,18 @@ namespace GrassTrack.Serial_Classes
             }
             else
             {
-                SerialDataProcessor.WriteInputDataToCSVFile();
+                stored = SerialDataProcessor.WriteInputDataToCSVFile();
             }
             
             // StopDownload closes the port and clears DownloadAllowed, which ends the completion
             // checks in Update.
             StopDownload();
+            if (!stored)
+            {
+                Event_DownloadInvalid(null, EventArgs.Empty);
+                MessageBox.Show("The downloaded data could not be stored. Please try again.", "Error");
+                return;
+            }
 
             Event_DownloadComplete(null, EventArgs.Empty);
         }
@@ -563,6 +584,8 @@ namespace GrassTrack.Serial_Classes
             catch (InvalidOperationException ex)
             {
                 Console.WriteLine("SerialManager: Tried to upload a line to GMP but the port is CLOSED!  :  " + ex.ToString());
+                MessageBox.Show("An error occured while uploading to the GrassMaster. Please try again", "Upload Failed");
+                uploadError = true;
             }
             catch(Exception ex)
             {
@@ -692,19 +715,20 @@ namespace GrassTrack.Serial_Classes
 
                 WriteLine("$V");
                 // This expects a reply like "#V1.2", and the prefix is removed before parsing. A
-                // reply that does not parse falls into the catch, which returns 0 with the port
-                // left open.
+                // reply that does not parse gives 0, as a timeout in the catch does.
                 firmwareVersion = ReadLine().Replace("#V", "").Trim();
             }
             catch
             {
                 Console.WriteLine("SerialManager: ReadLine timed out while waiting for a response from GrassMaster Pro. Is it turned on?");
+                CloseSerialPort();
                 return 0;
             }
 
             CloseSerialPort();
 
-            return float.Parse(firmwareVersion);
+            float version;
+            return float.TryParse(firmwareVersion, out version) ? version : 0;
         }
 
         /// <summary>
@@ -757,6 +781,7 @@ namespace GrassTrack.Serial_Classes
             if (Bootloader.IsResponsive() == false)
             {
                 Console.WriteLine("GT: SerialManager error in UploadFirmware: Bootloader not responding.");
+                CloseSerialPort();
                 return 1;
             }
             Console.WriteLine("GT: Bootloader commencing firmware update sequence...");
@@ -768,6 +793,7 @@ namespace GrassTrack.Serial_Classes
             if (ErrorCode != 0)
             {
                 Console.WriteLine("GT: SerialManager error in UploadFirmware: Unable to retrieve bootloader information...possible timeout error.");
+                CloseSerialPort();
                 return 1;
             }
 
@@ -787,6 +813,7 @@ namespace GrassTrack.Serial_Classes
                 if (ErrorCode == (int)Bootloader.BOOTLOADER_ECODES.VERIFY)
                     Console.WriteLine("GT: Bootloader WritehexFileToApplicationMemory failed: A flash verify failed.");
 
+                CloseSerialPort();
                 return 1;
             }
 
@@ -797,6 +824,7 @@ namespace GrassTrack.Serial_Classes
                 if (ErrorCode != 0)
                 {
                     Console.WriteLine("GT: Bootloader start request failed.");
+                    CloseSerialPort();
                     return 1;
                 }
             }

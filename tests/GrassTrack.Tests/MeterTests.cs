@@ -50,6 +50,11 @@ namespace GrassTrack.Tests
             {
                 Assert.Equal(0f, SerialManager.GetGMPFirmwareVersion());
             }
+            // So does a version that is not a plain number.
+            using (MeterStandIn meter = StartMeter("--version 3.1b"))
+            {
+                Assert.Equal(0f, SerialManager.GetGMPFirmwareVersion());
+            }
         }
 
         /// <summary>Clicks Start Download and lets the form run until the download ends; returns the messages shown.</summary>
@@ -146,6 +151,56 @@ namespace GrassTrack.Tests
         }
 
         [Fact]
+        public void ADownloadThatCannotStartOrBeStoredIsResetWithAMessage()
+        {
+            using (MeterStandIn meter = StartMeter())
+            {
+                Ui.Run(() =>
+                {
+                    GrassTrackForm form = Ui.Form;
+                    SerialDownloadProcessor received = Ui.Field<SerialDownloadProcessor>(typeof(SerialManager), "SerialDataProcessor");
+                    try
+                    {
+                        // Nodes out of turn: the download ends once, not again on the next tick.
+                        received.ClearData();
+                        foreach (string line in new[] { "", "H#,GrassMaster PRO,3.1", "CSV#,No", "5#,2,Back" })
+                            received.AddData(line);
+                        SerialManager.DownloadAllowed = true;
+                        Assert.Equal(new[] { "Invalid data received. Please disconnect the GrassMaster and try again." },
+                            Ui.Answering(() => SerialManager.ProcessDownloadCompletion()));
+                        Assert.False(SerialManager.DownloadAllowed);
+
+                        // A file that cannot be created (a folder of that name is in the way) is not reported as stored.
+                        string[] names = new[] { DateTime.Now, DateTime.Now.AddMinutes(1) }.Select(t => t.ToString("HH_mm") + "#" + t.ToString("dd_MM_yyyy")).ToArray();
+                        foreach (string name in names)
+                        {
+                            File.Delete(Path.Combine(TestFiles.CsvFolder, "GMPDATA#" + name + ".csv")); // an earlier test's download
+                            Directory.CreateDirectory(Path.Combine(TestFiles.CsvFolder, "GMPDATA#" + name + ".csv"));
+                        }
+                        foreach (string line in new[] { "", "H#,GrassMaster PRO,3.1", "CSV#,No", "5#,1,Front" })
+                            received.AddData(line);
+                        SerialManager.DownloadAllowed = true;
+                        string[] messages = Ui.Answering(() => SerialManager.ProcessDownloadCompletion()).ToArray();
+                        foreach (string name in names)
+                            Directory.Delete(Path.Combine(TestFiles.CsvFolder, "GMPDATA#" + name + ".csv"));
+                        Assert.Equal(new[] { "The downloaded data could not be stored. Please try again." }, messages);
+
+                        // A port that cannot be opened stops the download as a lost meter does.
+                        SerialManager.CloseSerialPort();
+                        GT_Manager.GrassMaster_SerialPort.PortName = meter.Port + "-gone";
+                        Assert.Equal(new[] { "GrassMaster was disconnected before download was complete. Please reconnect and try again." },
+                            Ui.Answering(() => SerialManager.StartDownload()));
+                        Assert.False(SerialManager.DownloadAllowed);
+                    }
+                    finally
+                    {
+                        Ui.Call(form, "ResetDownload");
+                    }
+                });
+            }
+        }
+
+        [Fact]
         public void DownloadFromAnotherModelIsRefused()
         {
             using (MeterStandIn meter = StartMeter())
@@ -216,9 +271,37 @@ namespace GrassTrack.Tests
                 Settings.Default.Units = UnitsType.lb_ac;
                 UploadThroughTheUploadTab(new[] { "11", "Acres", "10", "Chicory" });
                 Settings.Default.Units = UnitsType.kg_ha;
+                // The grid keeps the acres typed, so a second upload sends the same hectares.
+                Assert.Equal("10", GT_Manager.UploadData_GridView.Rows[0].Cells[2].Value);
                 DownloadThroughTheDownloadTab(DialogResult.No);
             }
             Assert.Equal(4.0f, ((Paddock_GM_PRO)NewestFarmWalk().Paddocks[10]).area_ha);
+        }
+
+        [Fact]
+        public void UploadThatTheMeterNeverGetsIsNotReportedComplete()
+        {
+            Ui.Run(() =>
+            {
+                GrassTrackForm form = Ui.Form;
+                DataGridView grid = GT_Manager.UploadData_GridView;
+                grid.Rows.Clear();
+                DataGridManager.CreateNewUploadDataRow(3, "Gone", 1.5f, 1);
+                SerialManager.CloseSerialPort();
+                Settings.Default.SerialConnectionType = SerialConnectionType.Manual;
+                Settings.Default.ManualConnectionPort = "/dev/ttyUSB19"; // no meter there
+                GT_Manager.GrassMaster_SerialPort.PortName = Settings.Default.ManualConnectionPort;
+
+                UploadWindow window = new UploadWindow { PFORM = form };
+                string[] messages = Ui.Answering(() =>
+                {
+                    window.Show();
+                    Assert.True(Ui.PumpUntil(() => window.IsDisposed));
+                }).ToArray();
+                Assert.Equal(new[] { "An error occured while uploading to the GrassMaster. Please try again" }, messages);
+                Assert.NotEqual("Upload Complete", Ui.Field<RichTextBox>(window, "t_uploadMessage").Text);
+                Assert.True(form.Enabled);
+            });
         }
 
         static string HexRecord(int address, byte type, params byte[] data)
@@ -231,7 +314,16 @@ namespace GrassTrack.Tests
         [Fact]
         public void InstallFirmwareWritesTheHexFileOutsideTheBootloader()
         {
-            byte[] application = Enumerable.Range(0x20, 20).Select(b => (byte)b).ToArray();
+            // Bytes that travel escaped: 0x05 before 0x0F, 0x04 and 0x05. The last two make the
+            // second block's read-back CRC end in 0x05, sent escaped just before the frame's ETX.
+            byte[] application = new byte[] { 0x05, 0x0F, 0x05, 0x04, 0x05, 0x05 }.Concat(Enumerable.Range(0x20, 14).Select(b => (byte)b)).ToArray();
+            byte[] secondBlock = application.Skip(4).Concat(Enumerable.Repeat((byte)0xFF, 48)).ToArray();
+            for (int v = 0; CRC.crc16(secondBlock) >> 8 != 0x05; v++)
+            {
+                secondBlock[14] = (byte)(v >> 8);
+                secondBlock[15] = (byte)v;
+            }
+            Array.Copy(secondBlock, 14, application, 18, 2);
             string hexFile = TestFiles.Write("firmware.hex",
                 HexRecord(0x0000, 0x04, 0x00, 0x00),
                 HexRecord(0x0010, 0x00, 0x11, 0x22, 0x33, 0x44), // inside the meter's 2 KB bootloader
