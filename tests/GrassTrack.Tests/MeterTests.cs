@@ -171,18 +171,19 @@ namespace GrassTrack.Tests
                         Assert.False(SerialManager.DownloadAllowed);
 
                         // A file that cannot be created (a folder of that name is in the way) is not reported as stored.
-                        string[] names = new[] { DateTime.Now, DateTime.Now.AddMinutes(1) }.Select(t => t.ToString("HH_mm") + "#" + t.ToString("dd_MM_yyyy")).ToArray();
-                        foreach (string name in names)
+                        string[] blocked = new[] { DateTime.Now, DateTime.Now.AddMinutes(1) }
+                            .Select(t => Path.Combine(TestFiles.CsvFolder, "GMPDATA#" + t.ToString("HH_mm") + "#" + t.ToString("dd_MM_yyyy") + ".csv")).ToArray();
+                        foreach (string path in blocked)
                         {
-                            File.Delete(Path.Combine(TestFiles.CsvFolder, "GMPDATA#" + name + ".csv")); // an earlier test's download
-                            Directory.CreateDirectory(Path.Combine(TestFiles.CsvFolder, "GMPDATA#" + name + ".csv"));
+                            File.Delete(path); // an earlier test's download
+                            Directory.CreateDirectory(path);
                         }
                         foreach (string line in new[] { "", "H#,GrassMaster PRO,3.1", "CSV#,No", "5#,1,Front" })
                             received.AddData(line);
                         SerialManager.DownloadAllowed = true;
                         string[] messages = Ui.Answering(() => SerialManager.ProcessDownloadCompletion()).ToArray();
-                        foreach (string name in names)
-                            Directory.Delete(Path.Combine(TestFiles.CsvFolder, "GMPDATA#" + name + ".csv"));
+                        foreach (string path in blocked)
+                            Directory.Delete(path);
                         Assert.Equal(new[] { "The downloaded data could not be stored. Please try again." }, messages);
 
                         // A port that cannot be opened stops the download as a lost meter does.
