@@ -5,7 +5,7 @@ using System.IO;
 using System.IO.Ports;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using O = GrassTrack.Properties.Settings;
+using GrassTrack.Properties;
 using System.Text.RegularExpressions;
 using Microsoft.Win32;
 using System.Threading;
@@ -197,7 +197,7 @@ namespace GrassTrack
             // follows the French setting below.
             Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture("en-US");
 
-            if (O.Default.GrassTrackLanguage == GrassTrackLanguage.French)
+            if (Settings.Default.GrassTrackLanguage == GrassTrackLanguage.French)
             {
                 // CurrentUICulture is set before InitializeComponent so localized resources load
                 // in French.
@@ -256,7 +256,7 @@ namespace GrassTrack
             GT_Manager.StartupComplete = true;
             GT_Manager.splashStatus = "Loading...please wait";
 
-            if(O.Default.UpdateAutocheck)
+            if(Settings.Default.UpdateAutocheck)
             {
                 /* Check for GrassTrack updates */
                 if (GrassTrackUpdateAvailable())
@@ -287,31 +287,31 @@ namespace GrassTrack
                 }
                 else
                 {
-                    O.Default.GrassMasterProLatestFirmwareVersion = latest_GMP_firmwareVersion;
-                    Console.WriteLine("GT: Current Firmware Ver: " + O.Default.GrassMasterProCurrentFirmwareVersion.ToString() + ", Latest Firmware Ver: " + O.Default.GrassMasterProLatestFirmwareVersion.ToString());
+                    Settings.Default.GrassMasterProLatestFirmwareVersion = latest_GMP_firmwareVersion;
+                    Console.WriteLine("GT: Current Firmware Ver: " + Settings.Default.GrassMasterProCurrentFirmwareVersion.ToString() + ", Latest Firmware Ver: " + Settings.Default.GrassMasterProLatestFirmwareVersion.ToString());
 
-                    l_gmp_firmwareVersion.Text = O.Default.GrassMasterProCurrentFirmwareVersion.ToString();
+                    l_gmp_firmwareVersion.Text = Settings.Default.GrassMasterProCurrentFirmwareVersion.ToString();
                     // A current firmware version of 0 means it is unknown, so 0 never counts as up
                     // to date, even though 0 >= latest is false for any positive latest.
-                    if (O.Default.GrassMasterProCurrentFirmwareVersion >= O.Default.GrassMasterProLatestFirmwareVersion && O.Default.GrassMasterProCurrentFirmwareVersion != 0)
+                    if (Settings.Default.GrassMasterProCurrentFirmwareVersion >= Settings.Default.GrassMasterProLatestFirmwareVersion && Settings.Default.GrassMasterProCurrentFirmwareVersion != 0)
                     {
                         l_firmwareVersionStatus.Text = "Firmware is up to date!";
                         b_updateGMP_firmware.Enabled = false;
                     }
-                    else if (O.Default.GrassMasterProCurrentFirmwareVersion == 0)
+                    else if (Settings.Default.GrassMasterProCurrentFirmwareVersion == 0)
                     {
                         l_gmp_firmwareVersion.Text = "Unknown";
                         l_firmwareVersionStatus.Text = "A firmware update may be available for your GrassMaster Pro. Click Check Firmware Version for more information.";
                     }
                     else
                     {
-                        l_firmwareVersionStatus.Text = "A firmware update (" + O.Default.GrassMasterProLatestFirmwareVersion.ToString() + ") is available for your GrassMaster Pro. Click the Update Firmware button to install the latest software on your GrassMaster Pro.";
+                        l_firmwareVersionStatus.Text = "A firmware update (" + Settings.Default.GrassMasterProLatestFirmwareVersion.ToString() + ") is available for your GrassMaster Pro. Click the Update Firmware button to install the latest software on your GrassMaster Pro.";
                         b_updateGMP_firmware.Enabled = true;
                     }
                 }
             }
 
-            l_currentversion.Text = "GrassTrack " + O.Default.GrassTrackVersion;
+            l_currentversion.Text = "GrassTrack " + Settings.Default.GrassTrackVersion;
         }
         private void InitializeFolders()
         {
@@ -338,17 +338,17 @@ namespace GrassTrack
             {
                 LoadOptionsTab();
 
-                if (O.Default.GrassMasterType == GrassMasterVersion.PRO)
+                if (Settings.Default.GrassMasterType == GrassMasterVersion.PRO)
                 {
                     dataViewInfo_datagrid.Text = "Showing data from GrassMaster Pro";
                     dataViewInfo_chart.Text = "Showing data from GrassMaster Pro";
                 }
-                if (O.Default.GrassMasterType == GrassMasterVersion.TWO)
+                if (Settings.Default.GrassMasterType == GrassMasterVersion.TWO)
                 {
                     dataViewInfo_datagrid.Text = "Showing data from GrassMaster II";
                     dataViewInfo_chart.Text = "Showing data from GrassMaster II";
                 }
-                if (O.Default.GrassMasterType == GrassMasterVersion.ONE)
+                if (Settings.Default.GrassMasterType == GrassMasterVersion.ONE)
                 {
                     dataViewInfo_datagrid.Text = "Showing data from GrassMaster I";
                     dataViewInfo_chart.Text = "Showing data from GrassMaster I";
@@ -359,21 +359,21 @@ namespace GrassTrack
                 RefreshFeedWedgeOptionLabels();
                 
                 // A ChartType of MassPerArea maps to the cover-per-area radio button.
-                if (O.Default.ChartType == ChartType.MassPerArea)
+                if (Settings.Default.ChartType == ChartType.MassPerArea)
                 {
                     r_ct_massPerArea.Checked = true;
                     r_ct_mass.Checked = false;
                 }
-                if (O.Default.ChartType == ChartType.Mass)
+                if (Settings.Default.ChartType == ChartType.Mass)
                 {
                     r_ct_massPerArea.Checked = false;
                     r_ct_mass.Checked = true;
                 }
 
                 // Ordering is set to grass value on every start, overriding whatever was saved.
-                O.Default.ChartOrderingType = ChartOrderingType.GrassValue;
+                Settings.Default.ChartOrderingType = ChartOrderingType.GrassValue;
 
-                if (O.Default.UpdateAutocheck)
+                if (Settings.Default.UpdateAutocheck)
                 {
                     c_update_startupcheck.Checked = true;
                 } 
@@ -476,7 +476,7 @@ namespace GrassTrack
 
             if (FarmWalkManager.FarmWalks.Count > 0)
             {
-                if (O.Default.GrassMasterType == GrassMasterVersion.PRO)
+                if (Settings.Default.GrassMasterType == GrassMasterVersion.PRO)
                 {
                     // When every entry date in the walk is DateTime.MinValue the walk has no
                     // usable dates, so the default range is used instead of that walk's min and
@@ -514,7 +514,7 @@ namespace GrassTrack
 
                 RedrawChart();
 
-                UpdateChartStatusText(O.Default.GrassMasterType);
+                UpdateChartStatusText(Settings.Default.GrassMasterType);
             }
         }
         private void dateSelector2_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -614,13 +614,13 @@ namespace GrassTrack
             // Device-change notifications are tied to this form's window handle. Reading Handle
             // here creates the handle if it does not exist yet.
             USBPort.RegisterForDeviceChange(true, this.Handle);
-            if (O.Default.SerialConnectionType == SerialConnectionType.Auto)
+            if (Settings.Default.SerialConnectionType == SerialConnectionType.Auto)
             {
                 // Auto-connect at startup applies only with automatic detection. A manual
                 // connection uses the port chosen on the options tab.
                 if (USBClass.GetUSBDevice(GMP_DEVID, ref ListOfUSBDeviceProperties, false))
                 {
-                    O.Default.SerialConnectionStatus = SerialConnectionStatus.Connected;
+                    Settings.Default.SerialConnectionStatus = SerialConnectionStatus.Connected;
 
                     // Collects the COM port names that the registry lists for this VID/PID pair.
                     List<string> gmp_com_ids = ComPortNames(GMP_VID, GMP_PID);
@@ -631,14 +631,14 @@ namespace GrassTrack
                         // order wins.
                         foreach (string port in SerialPort.GetPortNames())
                         {
-                            if (gmp_com_ids.Contains(port)) { O.Default.AutoConnectionPort = port; }
+                            if (gmp_com_ids.Contains(port)) { Settings.Default.AutoConnectionPort = port; }
                         }
                     }
 
 
                     // Also logged when no port matched, in which case AutoConnectionPort keeps its
                     // previous value.
-                    Console.WriteLine("GMP autoconnected on " + O.Default.AutoConnectionPort);
+                    Console.WriteLine("GMP autoconnected on " + Settings.Default.AutoConnectionPort);
                 }
             }
         }
@@ -646,31 +646,31 @@ namespace GrassTrack
         {
             // Any attach event fires this handler, so it is skipped while already connected to
             // avoid picking a port again.
-            if (O.Default.SerialConnectionStatus == SerialConnectionStatus.Connected)
+            if (Settings.Default.SerialConnectionStatus == SerialConnectionStatus.Connected)
             {     // If already connected, ignore
                 return;
             }
             // Checks that the attached device is the meter, not just any USB device.
             if (USBClass.GetUSBDevice(GMP_DEVID, ref ListOfUSBDeviceProperties, false))
             {
-                O.Default.SerialConnectionStatus = SerialConnectionStatus.Connected;
+                Settings.Default.SerialConnectionStatus = SerialConnectionStatus.Connected;
 
                 List<string> gmp_com_ids = ComPortNames(GMP_VID, GMP_PID);
                 if (gmp_com_ids.Count > 0)
                 {
                     foreach (string port in SerialPort.GetPortNames())
                     {
-                        if (gmp_com_ids.Contains(port)) { O.Default.AutoConnectionPort = port; }
+                        if (gmp_com_ids.Contains(port)) { Settings.Default.AutoConnectionPort = port; }
                     }
                 }
 
-                Console.WriteLine("GMP autoconnected on " + O.Default.AutoConnectionPort);
+                Console.WriteLine("GMP autoconnected on " + Settings.Default.AutoConnectionPort);
             }
         }
         private void USBPort_USBDeviceRemoved(object sender, USBClass.USBDeviceEventArgs e)
         {
             // Already disconnected, so a removal event has nothing to change.
-            if(O.Default.SerialConnectionStatus == SerialConnectionStatus.Disconnected) { 
+            if(Settings.Default.SerialConnectionStatus == SerialConnectionStatus.Disconnected) { 
                 return; 
             }
             
@@ -678,7 +678,7 @@ namespace GrassTrack
             // device leaves the meter connected.
             if (!USBClass.GetUSBDevice(GMP_DEVID, ref ListOfUSBDeviceProperties, false))
             {
-                O.Default.SerialConnectionStatus = SerialConnectionStatus.Disconnected;
+                Settings.Default.SerialConnectionStatus = SerialConnectionStatus.Disconnected;
                 Console.WriteLine("GMP disconnected from usb");
             }
         }
@@ -768,7 +768,7 @@ namespace GrassTrack
 
         private void RefreshChartTabLabels()
         {
-            if (O.Default.GrassMasterType == GrassMasterVersion.PRO)
+            if (Settings.Default.GrassMasterType == GrassMasterVersion.PRO)
             {
                 r_ct_massPerArea.Text = "Cover (" + GT_Manager.UnitsAsString_mass_per_area() + ")";
                 r_ct_mass.Text = "Total dry matter (" + GT_Manager.UnitsAsString_mass() + ")";
@@ -776,7 +776,7 @@ namespace GrassTrack
 
             // The meter types other than the Pro give only a total, so the cover-per-area button
             // shows a total instead.
-            if (O.Default.GrassMasterType == GrassMasterVersion.TWO || O.Default.GrassMasterType == GrassMasterVersion.ONE)
+            if (Settings.Default.GrassMasterType == GrassMasterVersion.TWO || Settings.Default.GrassMasterType == GrassMasterVersion.ONE)
             {
                 r_ct_massPerArea.Text = "Dry matter total (" + GT_Manager.UnitsAsString_mass() + ")";
                 l_pregrazeCover.Text  = "Pre-grazing cover ("  + GT_Manager.UnitsAsString_mass() + ")" + ":";
@@ -792,7 +792,7 @@ namespace GrassTrack
 
         private void RefreshChartTitles()
         {
-            if (O.Default.ChartType == ChartType.MassPerArea)
+            if (Settings.Default.ChartType == ChartType.MassPerArea)
             {
                 GT_Manager.Chart.ChartAreas["ChartArea1"].Axes[1].Title = "Cover (" + GT_Manager.UnitsAsString_mass_per_area() + ")";
             }
@@ -803,7 +803,7 @@ namespace GrassTrack
 
             // This is applied after the chart-type choice, so the meter types other than the Pro
             // always get the total title whatever the chart type.
-            if (O.Default.GrassMasterType == GrassMasterVersion.TWO || O.Default.GrassMasterType == GrassMasterVersion.ONE)
+            if (Settings.Default.GrassMasterType == GrassMasterVersion.TWO || Settings.Default.GrassMasterType == GrassMasterVersion.ONE)
             {
                 GT_Manager.Chart.ChartAreas["ChartArea1"].Axes[1].Title = "Dry matter total (" + GT_Manager.UnitsAsString_mass() + ")";
             }
