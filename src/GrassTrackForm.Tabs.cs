@@ -601,36 +601,31 @@ namespace GrassTrack
         private void l_help_topic_connections_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // The help resources hold RTF text, which is loaded before the box is shown.
-            string helptopic_text = Properties.Resources.helptopic_connections.ToString();
-            TextBox_RTF_HelpTopic_Display.Rtf = helptopic_text;
+            TextBox_RTF_HelpTopic_Display.Rtf = Properties.Resources.helptopic_connections;
             ShowHelpTopicText();
         }
 
         private void l_help_topic_downloads_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            string helptopic_text = Properties.Resources.helptopic_downloading.ToString();
-            TextBox_RTF_HelpTopic_Display.Rtf = helptopic_text;
+            TextBox_RTF_HelpTopic_Display.Rtf = Properties.Resources.helptopic_downloading;
             ShowHelpTopicText();
         }
 
         private void l_help_topic_uploads_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            string helptopic_text = Properties.Resources.helptopic_uploading.ToString();
-            TextBox_RTF_HelpTopic_Display.Rtf = helptopic_text;
+            TextBox_RTF_HelpTopic_Display.Rtf = Properties.Resources.helptopic_uploading;
             ShowHelpTopicText();
         }
 
         private void l_help_topic_datatab_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            string helptopic_text = Properties.Resources.helptopic_datatab.ToString();
-            TextBox_RTF_HelpTopic_Display.Rtf = helptopic_text;
+            TextBox_RTF_HelpTopic_Display.Rtf = Properties.Resources.helptopic_datatab;
             ShowHelpTopicText();
         }
 
         private void l_help_topic_chart_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            string helptopic_text = Properties.Resources.helptopic_charttab.ToString();
-            TextBox_RTF_HelpTopic_Display.Rtf = helptopic_text;
+            TextBox_RTF_HelpTopic_Display.Rtf = Properties.Resources.helptopic_charttab;
             ShowHelpTopicText();
         }
 

@@ -14,14 +14,14 @@ namespace GrassTrack.Serial_Classes
         List<string> downloadedLines = new List<string>();
 
         /// <summary>
-        /// Line 1 carries the device model string. At least 2 lines must be present, or ElementAt
+        /// Line 1 carries the device model string. At least 2 lines must be present, or the index
         /// throws.
         /// </summary>
         public void CheckInitialDataIsValid(out bool headerLineInvalid, out bool dataGMTypeInvalid)
         {
             GrassMasterVersion ConnectedGMType = Properties.Settings.Default.GrassMasterType;
 
-            if (downloadedLines.ElementAt<string>(1).ToString().Contains("Grass"))
+            if (downloadedLines[1].Contains("Grass"))
             {
                 headerLineInvalid = false;
             }
@@ -31,15 +31,15 @@ namespace GrassTrack.Serial_Classes
             }
             
             // The model named in the data must match the device type in settings.
-            if (ConnectedGMType == GrassMasterVersion.PRO && downloadedLines.ElementAt<string>(1).ToString().Contains("GrassMaster PRO"))
+            if (ConnectedGMType == GrassMasterVersion.PRO && downloadedLines[1].Contains("GrassMaster PRO"))
             {
                 dataGMTypeInvalid = false;
             }           
-            else if (ConnectedGMType == GrassMasterVersion.TWO && downloadedLines.ElementAt<string>(1).ToString().Contains("GrassMaster 2"))
+            else if (ConnectedGMType == GrassMasterVersion.TWO && downloadedLines[1].Contains("GrassMaster 2"))
             {
                 dataGMTypeInvalid = false;
             }
-            else if (ConnectedGMType == GrassMasterVersion.ONE && downloadedLines.ElementAt<string>(1).ToString().Contains("GrassMaster 1"))
+            else if (ConnectedGMType == GrassMasterVersion.ONE && downloadedLines[1].Contains("GrassMaster 1"))
             {
                 dataGMTypeInvalid = false;
             }            
@@ -192,8 +192,7 @@ namespace GrassTrack.Serial_Classes
             if (unitsAreMetric) { unitsString = "Units : Metric"; }
             else { unitsString = "Units : Imperial"; }
             
-            string _fileName = "";
-            _fileName = GenerateSaveFilename(GrassMasterVersion.PRO);
+            string _fileName = GenerateSaveFilename(GrassMasterVersion.PRO);
 
             //Verfies that the file can be opened for writing.
             try
@@ -294,18 +293,17 @@ namespace GrassTrack.Serial_Classes
 
                 if (linesCount >= 4) //First 3 lines are header information in the download. Fourth line is the first node received
                 {
-                    string _downloadedRow = downloadedRow;
                     actualNodeCount++;
                     if(Properties.Settings.Default.GrassMasterType  == GrassMasterVersion.ONE || Properties.Settings.Default.GrassMasterType == GrassMasterVersion.TWO)
                     {                                                                  //text to remove
-                        _downloadedRow = _downloadedRow.Replace("PAD ", "");
-                        _downloadedRow = _downloadedRow.Replace("    DMT ", ",");
-                        _downloadedRow = _downloadedRow.Replace("    CMR ", ",");
-                        _downloadedRow = _downloadedRow.Replace("\r", "");
-                        _downloadedRow = _downloadedRow.Replace(" ", "");
-                        downloadedLines[linesCount - 1] = _downloadedRow;
+                        downloadedRow = downloadedRow.Replace("PAD ", "");
+                        downloadedRow = downloadedRow.Replace("    DMT ", ",");
+                        downloadedRow = downloadedRow.Replace("    CMR ", ",");
+                        downloadedRow = downloadedRow.Replace("\r", "");
+                        downloadedRow = downloadedRow.Replace(" ", "");
+                        downloadedLines[linesCount - 1] = downloadedRow;
                     }
-                    string[] nodeInfo = _downloadedRow.Split(',');
+                    string[] nodeInfo = downloadedRow.Split(',');
                     if (nodeInfo.Length < 2) //the fourth row has 2 values (pad and time passed separated by commas)
                         return false;
                     int nodeNum = 0;
