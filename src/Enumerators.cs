@@ -21,10 +21,6 @@ namespace GrassTrack
         lb
     }
 
-    /// <summary>
-    /// Settings are compared to UnitsType and ChartType by int cast, so reordering members changes
-    /// what a saved setting means.
-    /// </summary>
     public enum UnitsType
     {
         kg_ha,

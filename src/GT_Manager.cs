@@ -36,27 +36,27 @@ namespace GrassTrack
         {
             // The factor rounds to whole units, e.g. 2000 kg/ha * 0.892 = 1784.36, giving 1784
             // lb/ac.
-            return (float)Math.Round((double)(kg_per_ha * 0.89217913f));
+            return (float)Math.Round(kg_per_ha * 0.89217913f);
         } //Convert kg/ha values to lb/ac
 
         public static float Convert_lbperac_To_kgperha(float lb_per_ac)
         {
             // Dividing by the same factor as the forward conversion keeps round trips within one
             // unit, e.g. 1784 lb/ac gives 2000 kg/ha.
-            return (float)Math.Round((double)(lb_per_ac / 0.89217913f));
+            return (float)Math.Round(lb_per_ac / 0.89217913f);
         } //Convert lb/ac values to kg/ha
 
         public static float Convert_Hectares_To_Acres(float hectares)
         {
             // Areas keep one decimal place, e.g. 4.0 ha * 2.47105 = 9.8842, giving 9.9 ac.
-            return (float)Math.Round((double)(hectares * 2.47105f),1);
+            return (float)Math.Round(hectares * 2.47105f,1);
         } //Convert Hectares values into Acres
 
         public static float Convert_Acres_To_Hectares(float acres)
         {
             // Areas keep one decimal, e.g. 9.9 ac / 2.47105 = 4.006, giving 4.0 ha; a round trip
             // can drift by a tenth.
-            return (float)Math.Round((double)(acres / 2.47105f),1);
+            return (float)Math.Round(acres / 2.47105f,1);
         } //Convert Acres values into Hectares
 
         public static string UnitsAsString_mass_per_area()

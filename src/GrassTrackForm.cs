@@ -794,12 +794,12 @@ namespace GrassTrack
                 if ((SerialManager.LinesReceived() <= 203))
                 {
                     // Update percentage count - total lines for gmpasto lite = 203
-                    downloadProgress = (int)(((float)SerialManager.LinesReceived() / (float)203) * 100);
+                    downloadProgress = (int)(((float)SerialManager.LinesReceived() / 203) * 100);
                 }
                 else
                 {
                     // Update percentage count -  total lines for gmpasto lite = 803
-                    downloadProgress = (int)(((float)SerialManager.LinesReceived() / (float)803) * 100);
+                    downloadProgress = (int)(((float)SerialManager.LinesReceived() / 803) * 100);
                 }
             }
             // gm2, max is 203
@@ -807,13 +807,13 @@ namespace GrassTrack
             {
                 // Line counts above the expected total give more than 100%. The timer tick caps
                 // the value at 100 before it reaches the progress bars.
-                downloadProgress = (int)(((float)SerialManager.LinesReceived() / (float)203) * 100);
+                downloadProgress = (int)(((float)SerialManager.LinesReceived() / 203) * 100);
             }
 
             // gm1, max is 123
             if (Settings.Default.GrassMasterType == GrassMasterVersion.ONE)
             {
-                downloadProgress = (int)(((float)SerialManager.LinesReceived() / (float)123) * 100);
+                downloadProgress = (int)(((float)SerialManager.LinesReceived() / 123) * 100);
             }            
         }
 

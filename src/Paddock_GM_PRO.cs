@@ -36,8 +36,8 @@ namespace GrassTrack
             this.g_cmr = a_GCMR;
             this.grassType = a_GTYPE;
             // The device sends dry matter and temperature in tenths, e.g. 185 becomes 18.5.
-            this.dryMatter_percentage = ((float)a_DMPerc) / 10;
-            this.temperature = ((float)a_temperature) / 10;
+            this.dryMatter_percentage = a_DMPerc / 10;
+            this.temperature = a_temperature / 10;
             this.averageGrass_kg_per_ha = a_AVGG;
             this.averageGrass_lb_per_ac = GT_Manager.Convert_kgperha_To_lbperac(a_AVGG);
             // Total mass is cover times area, e.g. 2000 kg/ha * 4.0 ha = 8000 kg.
@@ -104,8 +104,8 @@ namespace GrassTrack
             this.sampleCount = a_SampleCount;
             this.g_cmr = a_GCMR;
             this.grassType = a_GTYPE;
-            this.dryMatter_percentage = ((float)a_DMPerc) / 10;
-            this.temperature = ((float)a_temperature) / 10;
+            this.dryMatter_percentage = a_DMPerc / 10;
+            this.temperature = a_temperature / 10;
             this.DownloadDateTimeString = DownloadDateTimeString;
             this.GrassMasterVersion = GMVersion;
 

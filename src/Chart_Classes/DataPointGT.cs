@@ -34,9 +34,9 @@ namespace GrassTrack.Chart_Classes
                 String grassAmount;
                 String time = ((Paddock_GM_PRO)this.paddockData).EntryDateTime.ToShortTimeString();
                 String date = ((Paddock_GM_PRO)this.paddockData).EntryDateTime.ToShortDateString();
-                if ((int)Settings.Default.Units == (int)UnitsType.kg_ha)
+                if (Settings.Default.Units == UnitsType.kg_ha)
                 {
-                    if ((int)Settings.Default.ChartType == (int)ChartType.MassPerArea)
+                    if (Settings.Default.ChartType == ChartType.MassPerArea)
                     {
                         grassAmount = ((Paddock_GM_PRO)this.paddockData).averageGrass_kg_per_ha.ToString();
                         pno = pno + "\nAverage dry matter (kg/ha): " + grassAmount + "\nDate: " + time + "   " + date;
@@ -59,7 +59,7 @@ namespace GrassTrack.Chart_Classes
                 }
                 else
                 {
-                    if ((int)Settings.Default.ChartType == (int)ChartType.MassPerArea)
+                    if (Settings.Default.ChartType == ChartType.MassPerArea)
                     {
                         grassAmount = ((Paddock_GM_PRO)this.paddockData).averageGrass_lb_per_ac.ToString();
                         pno = pno + "\nAverage dry matter (lb/ac): " + grassAmount + "\nDate: " + time + "   " + date;
@@ -88,7 +88,7 @@ namespace GrassTrack.Chart_Classes
                 String date = ((Paddock_GM_2)this.paddockData).EntryDateTime.ToShortDateString();
                 
                 // DMT is held in kg/ha and is converted only when shown in lb/ac.
-                if ((int)Settings.Default.Units == (int)UnitsType.kg_ha)
+                if (Settings.Default.Units == UnitsType.kg_ha)
                 {
                     grassAmount = ((Paddock_GM_2)this.paddockData).DMT.ToString();
                     pno = pno + "\nAverage dry matter (kg/ha): " + grassAmount + "\nDate: " + time + "   " + date;
@@ -115,7 +115,7 @@ namespace GrassTrack.Chart_Classes
                 String time = ((Paddock_GM_1)this.paddockData).EntryDateTime.ToShortTimeString();
                 String date = ((Paddock_GM_1)this.paddockData).EntryDateTime.ToShortDateString();
                 
-                if ((int)Settings.Default.Units == (int)UnitsType.kg_ha)
+                if (Settings.Default.Units == UnitsType.kg_ha)
                 {
                     grassAmount = ((Paddock_GM_1)this.paddockData).DMT.ToString();
                     pno = pno + "\nAverage dry matter (kg/ha): " + grassAmount + "\nDate: " + time + "   " + date;

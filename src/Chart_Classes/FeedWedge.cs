@@ -33,12 +33,12 @@ namespace GrassTrack.Chart_Classes
 
         public static void SetFeedWedge(float PregrazeCover, float PostgrazeCover, float StartPoint, float EndPoint)
         {
-            PreGrazeCover = new DataPoint((float)StartPoint, (float)PregrazeCover);
-            PostGrazeCover = new DataPoint((float)EndPoint, (float)PostgrazeCover);
+            PreGrazeCover = new DataPoint(StartPoint, PregrazeCover);
+            PostGrazeCover = new DataPoint(EndPoint, PostgrazeCover);
             // For example, pre 3000, post 1500, start 0 and end 10 give a gradient of -150. At X 4
             // the line is 2400, so a point at 2600 has a surplus of 200.
-            Gradient = ((float)PostgrazeCover - (float)PregrazeCover) / ((float)EndPoint - (float)StartPoint);
-            Y_Intercept = (float)PregrazeCover - Gradient * (float)StartPoint;
+            Gradient = (PostgrazeCover - PregrazeCover) / (EndPoint - StartPoint);
+            Y_Intercept = PregrazeCover - Gradient * StartPoint;
         }
 
         public static float Y_Value_at_X(float X) { return Gradient * X + Y_Intercept; }

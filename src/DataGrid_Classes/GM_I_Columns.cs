@@ -37,7 +37,7 @@ namespace GrassTrack.DataGrid_Classes
             gridColumn_DownloadDateTime.DefaultCellStyle.Format = "dd'/'MM'/'yyyy HH:mm";
             gridColumn_Version.HeaderText = "GrassMaster version";
 
-            if ((int)Settings.Default.Units == (int)UnitsType.kg_ha)
+            if (Settings.Default.Units == UnitsType.kg_ha)
             {
                 gridColumn_DMT.HeaderText = "DMT (kg/ha)";
             }

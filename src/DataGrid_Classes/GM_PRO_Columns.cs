@@ -61,9 +61,7 @@ namespace GrassTrack.DataGrid_Classes
             gm_pro_gridColumn_Units.HeaderText = "Equation units";
             
             
-            // Both sides are cast to int, so this depends on the numeric values of the UnitsType
-            // members.
-            if ((int)Settings.Default.Units == (int)UnitsType.kg_ha)
+            if (Settings.Default.Units == UnitsType.kg_ha)
             {
                 gm_pro_gridColumn_Area.HeaderText = "Area (ha)";
                 gm_pro_gridColumn_AverageDryMatter.HeaderText = "Average dry matter (kg/ha)";

@@ -53,7 +53,7 @@ namespace GrassTrack.Forms
             // 37.5.
             if (rowsToUpload > 0)
             {
-                statusBar.Value = (int)(((float)rowsUploaded / (float)(rowsToUpload)) * 100);
+                statusBar.Value = (int)(((float)rowsUploaded / rowsToUpload) * 100);
             }
             t_status.Text = rowsUploaded + "/" + rowsToUpload;
             if (rowsUploaded == rowsToUpload)

@@ -159,7 +159,7 @@ namespace GrassTrack.Serial_Classes
                     System.Threading.Thread.Sleep(100);
                     // ReadByte returns -1 only at end of stream, so a missing reply shows up as a
                     // timeout exception caught below.
-                    if (GT_Manager.GrassMaster_SerialPort.ReadByte() == 0x0F) // 0x0F
+                    if (GT_Manager.GrassMaster_SerialPort.ReadByte() == STX)
                     {
                         Console.WriteLine("GT: Bootloader is responsive.");
                         return true;
@@ -308,7 +308,7 @@ namespace GrassTrack.Serial_Classes
             List<int> movI = new List<int>();
             for (int x = 0; x < packet.Count; x++)
             {
-                if (packet[x] == (byte)STX || packet[x] == (byte)ETX || packet[x] == (byte)DLE)
+                if (packet[x] == STX || packet[x] == ETX || packet[x] == DLE)
                 {
                     movI.Add(x);
                 }
@@ -316,13 +316,13 @@ namespace GrassTrack.Serial_Classes
             
             for (int x = 0; x < movI.Count(); x++)
             {
-                packet.Insert(movI[x] + x, (byte)DLE);
+                packet.Insert(movI[x] + x, DLE);
             }
 
             // STX and ETX are added after escaping so the frame delimiters themselves are never
             // escaped.
-            packet.Insert(0, (byte)STX);
-            packet.Add((byte)ETX);
+            packet.Insert(0, STX);
+            packet.Add(ETX);
 
             Console.Write("GT: Bootloader ERASING FLASH MEMORY AT 0x" + BitConverter.ToString(new byte[] { ADDR2, ADDR1, ADDR0 }) + " (" + (PAGESL * (ERASE_FLASH_BLOCKSIZE)) + " bytes) : ");
             SerialManager.ClearSerialBuffers();
@@ -373,7 +373,7 @@ namespace GrassTrack.Serial_Classes
             List<int> movI = new List<int>();
             for (int x = 0; x < packet.Count; x++)
             {
-                if (packet[x] == (byte)STX || packet[x] == (byte)ETX || packet[x] == (byte)DLE)
+                if (packet[x] == STX || packet[x] == ETX || packet[x] == DLE)
                 {
                     movI.Add(x);
                 }
@@ -381,11 +381,11 @@ namespace GrassTrack.Serial_Classes
 
             for (int x = 0; x < movI.Count(); x++)
             {
-                packet.Insert(movI[x] + x, (byte)DLE);
+                packet.Insert(movI[x] + x, DLE);
             }
 
-            packet.Insert(0, (byte)STX);
-            packet.Add((byte)ETX);
+            packet.Insert(0, STX);
+            packet.Add(ETX);
 
             Console.Write("GT: Bootloader WRITING FLASH MEMORY AT 0x" + BitConverter.ToString(new byte[] { (byte)(ADDRESS >> 16), (byte)(ADDRESS >> 8), (byte)ADDRESS }) + " (" + PAGESL * WRITE_FLASH_BLOCKSIZE + " bytes) : ");
             SerialManager.ClearSerialBuffers();
@@ -435,7 +435,7 @@ namespace GrassTrack.Serial_Classes
             List<int> movI = new List<int>();
             for (int x = 0; x < packet.Count; x++)
             {
-                if (packet[x] == (byte)STX || packet[x] == (byte)ETX || packet[x] == (byte)DLE)
+                if (packet[x] == STX || packet[x] == ETX || packet[x] == DLE)
                 {
                     movI.Add(x);
                 }
@@ -443,11 +443,11 @@ namespace GrassTrack.Serial_Classes
 
             for (int x = 0; x < movI.Count(); x++)
             {
-                packet.Insert(movI[x] + x, (byte)DLE);
+                packet.Insert(movI[x] + x, DLE);
             }
 
-            packet.Insert(0, (byte)STX);
-            packet.Add((byte)ETX);
+            packet.Insert(0, STX);
+            packet.Add(ETX);
 
             Console.Write("GT: Bootloader VERIFYING FLASH MEMORY AT 0x" + BitConverter.ToString(new byte[] { (byte)(ADDRESS >> 16), (byte)(ADDRESS >> 8), (byte)ADDRESS }) + " (" + bytesToCompare.Length + " bytes): \nExpected:\n");
             // Steps by 2 and reads x+1, so an odd length throws on the last byte.
@@ -529,14 +529,14 @@ namespace GrassTrack.Serial_Classes
         /// </summary>
         public static int VerifyCRCs()
         {
-            List<byte> packet = new List<byte>() { (byte)CMD_RCFM, 0x0, 0x0, 0x0, 0x0, (byte)0xF4, (byte)0x7 };
+            List<byte> packet = new List<byte>() { CMD_RCFM, 0x0, 0x0, 0x0, 0x0, 0xF4, 0x7 };
             ushort calculated_crc = CRC.crc16(packet.ToArray());
 
             packet.Add((byte)(calculated_crc & 0xFF));
             packet.Add((byte)(calculated_crc >> 8));
 
-            packet.Insert(0, (byte)STX);
-            packet.Add((byte)ETX);
+            packet.Insert(0, STX);
+            packet.Add(ETX);
 
             SerialManager.ClearSerialBuffers();
             Bootloader.Write(packet.ToArray());
@@ -563,7 +563,7 @@ namespace GrassTrack.Serial_Classes
             }
             List<uint> generatedCRCs = new List<uint>();                    //generated with flash memory
             FLASHMEMORY_INDEX = 0;
-            while ((long)(FLASHMEMORY_INDEX) < FLASHMEMORY.Length)
+            while (FLASHMEMORY_INDEX < FLASHMEMORY.Length)
             {
                 List<byte> data = FLASHMEMORY.ToList<byte>().GetRange((int)FLASHMEMORY_INDEX, (int)WRITE_FLASH_BLOCKSIZE);
                 generatedCRCs.Add(CRC.crc16(data.ToArray()));
@@ -589,7 +589,7 @@ namespace GrassTrack.Serial_Classes
             try
             {
                 // The CRC here covers only the command byte. The bytes are sent without escaping.
-                ushort calculated_crc = CRC.crc16(new byte[] { (byte)CMD_RAF });
+                ushort calculated_crc = CRC.crc16(new byte[] { CMD_RAF });
                 Bootloader.Write(STX, CMD_RAF, (byte)(calculated_crc & 0xFF), (byte)(calculated_crc >> 8), ETX);
             }
             catch
