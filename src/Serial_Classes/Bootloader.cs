@@ -215,29 +215,29 @@ namespace GrassTrack.Serial_Classes
         /// </summary>
         private static byte[] ReadResponse(bool CheckCRCs)
         {
-            List<byte> sequnce = new List<byte>();
+            List<byte> sequence = new List<byte>();
             bool Sequence_done = false;
             while (!Sequence_done)
             {
                 try
                 {
-                    sequnce.Add((byte)GT_Manager.GrassMaster_SerialPort.ReadByte());
+                    sequence.Add((byte)GT_Manager.GrassMaster_SerialPort.ReadByte());
                 }
                 catch (Exception ex)
                 {
                     return null;
                 }
 
-                if (sequnce.Count > 1)
+                if (sequence.Count > 1)
                 {
                     // An ETX is escaped only by an odd run of DLEs before it: DLE DLE is an
                     // escaped DLE data byte, and an ETX after it ends the frame.
                     int precedingDLEs = 0;
-                    for (int x = sequnce.Count - 2; x >= 0 && sequnce[x] == DLE; x--)
+                    for (int x = sequence.Count - 2; x >= 0 && sequence[x] == DLE; x--)
                     {
                         precedingDLEs++;
                     }
-                    if (sequnce[sequnce.Count - 1] == ETX && precedingDLEs % 2 == 0)
+                    if (sequence[sequence.Count - 1] == ETX && precedingDLEs % 2 == 0)
                     {
                         Sequence_done = true;
                     }
@@ -247,15 +247,15 @@ namespace GrassTrack.Serial_Classes
             // Removing index x-1 shifts the list left, so the byte after an escaped byte is not
             // examined at its new position; it is still read as the next byte's predecessor, so
             // escaped bytes in a row are all unescaped.
-            for (int x = 0; x < sequnce.Count; x++)
+            for (int x = 0; x < sequence.Count; x++)
             {
-                if (sequnce[x] == STX || sequnce[x] == ETX || sequnce[x] == DLE)
+                if (sequence[x] == STX || sequence[x] == ETX || sequence[x] == DLE)
                 {
                     if (x > 0)
                     {
-                        if (sequnce[x - 1] == DLE)
+                        if (sequence[x - 1] == DLE)
                         {
-                            sequnce.RemoveAt(x - 1);
+                            sequence.RemoveAt(x - 1);
                         }
                     }
                 }
@@ -263,14 +263,14 @@ namespace GrassTrack.Serial_Classes
 
             if (CheckCRCs)
             {
-                List<byte> temp = new List<byte>(sequnce); //need to remove the two crc bytes and ETX byte, and STX at start of sequence.          
+                List<byte> payload = new List<byte>(sequence); //need to remove the two crc bytes and ETX byte, and STX at start of sequence.          
                 // Drops the last 3 bytes: the CRC low byte, the CRC high byte and ETX. The CRC
                 // covers only the payload between STX and the CRC.
-                temp.RemoveRange(temp.Count - 1 - 2, 3);
-                temp.RemoveAt(0);
-                ushort calculated_crc = CRC.crc16(temp.ToArray());
+                payload.RemoveRange(payload.Count - 1 - 2, 3);
+                payload.RemoveAt(0);
+                ushort calculated_crc = CRC.crc16(payload.ToArray());
                 // The CRC travels little-endian. For example, 0x34,0x12 give 0x1234.
-                int received_crc = sequnce[(sequnce.Count - 1) - 2] + sequnce[(sequnce.Count - 1) - 1] * 256;
+                int received_crc = sequence[(sequence.Count - 1) - 2] + sequence[(sequence.Count - 1) - 1] * 256;
 
                 if (calculated_crc != received_crc)
                 {
@@ -278,7 +278,7 @@ namespace GrassTrack.Serial_Classes
                     return null;
                 }
             }
-            return sequnce.ToArray();
+            return sequence.ToArray();
         }
 
         /// <summary>
@@ -304,19 +304,19 @@ namespace GrassTrack.Serial_Classes
             packet.Add((byte)(calculated_crc >> 8));
 
             // Escape positions are collected first and shifted by the number of DLEs already
-            // inserted (movI[x]+x), so each DLE lands directly before its original byte.
-            List<int> movI = new List<int>();
+            // inserted (escapePositions[x]+x), so each DLE lands directly before its original byte.
+            List<int> escapePositions = new List<int>();
             for (int x = 0; x < packet.Count; x++)
             {
                 if (packet[x] == STX || packet[x] == ETX || packet[x] == DLE)
                 {
-                    movI.Add(x);
+                    escapePositions.Add(x);
                 }
             }
             
-            for (int x = 0; x < movI.Count(); x++)
+            for (int x = 0; x < escapePositions.Count(); x++)
             {
-                packet.Insert(movI[x] + x, DLE);
+                packet.Insert(escapePositions[x] + x, DLE);
             }
 
             // STX and ETX are added after escaping so the frame delimiters themselves are never
@@ -370,18 +370,18 @@ namespace GrassTrack.Serial_Classes
             packet.Add((byte)(calculated_crc & 0xFF));
             packet.Add((byte)(calculated_crc >> 8));
 
-            List<int> movI = new List<int>();
+            List<int> escapePositions = new List<int>();
             for (int x = 0; x < packet.Count; x++)
             {
                 if (packet[x] == STX || packet[x] == ETX || packet[x] == DLE)
                 {
-                    movI.Add(x);
+                    escapePositions.Add(x);
                 }
             }
 
-            for (int x = 0; x < movI.Count(); x++)
+            for (int x = 0; x < escapePositions.Count(); x++)
             {
-                packet.Insert(movI[x] + x, DLE);
+                packet.Insert(escapePositions[x] + x, DLE);
             }
 
             packet.Insert(0, STX);
@@ -432,18 +432,18 @@ namespace GrassTrack.Serial_Classes
             packet.Add((byte)(calculated_crc & 0xFF));
             packet.Add((byte)(calculated_crc >> 8));
 
-            List<int> movI = new List<int>();
+            List<int> escapePositions = new List<int>();
             for (int x = 0; x < packet.Count; x++)
             {
                 if (packet[x] == STX || packet[x] == ETX || packet[x] == DLE)
                 {
-                    movI.Add(x);
+                    escapePositions.Add(x);
                 }
             }
 
-            for (int x = 0; x < movI.Count(); x++)
+            for (int x = 0; x < escapePositions.Count(); x++)
             {
-                packet.Insert(movI[x] + x, DLE);
+                packet.Insert(escapePositions[x] + x, DLE);
             }
 
             packet.Insert(0, STX);

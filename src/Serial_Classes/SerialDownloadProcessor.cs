@@ -132,16 +132,16 @@ namespace GrassTrack.Serial_Classes
                     }
                     else
                     {
-                        //Lines > 0 contain the node's ID, group, coordinates and timestamp of when the node was measured.
+                        //Lines > 0 contain one paddock's record each.
                         string[] args = downloadedLines[i].Remove(0, 3).Split(',');
 
-                        CSVRow nodeID_Group_Coords_Timestamp = new CSVRow();
+                        CSVRow paddockRow = new CSVRow();
                         foreach (string s in args)
                         {
                             string currentArg = s.Replace("\r", "");
-                            nodeID_Group_Coords_Timestamp.Add(currentArg);
+                            paddockRow.Add(currentArg);
                         }
-                        csvWriter.WriteRow(nodeID_Group_Coords_Timestamp);
+                        csvWriter.WriteRow(paddockRow);
                     }
                 }
 
@@ -149,21 +149,21 @@ namespace GrassTrack.Serial_Classes
                 {
                     // Any line mentioning GrassMaster starts a new block: a version row followed
                     // by a Pad/DMT/CMR column header row.
-                    if (downloadedLines[i].Contains("GrassMaster")) //Line contains GrassMaster Version and Node Height
+                    if (downloadedLines[i].Contains("GrassMaster")) //Line contains the GrassMaster version header
                     {
-                        //GVersion + NodeHeight
+                        //GrassMaster version header
                         CSVRow row0_Version = new CSVRow();
-                        string replatzedString = Regex.Replace(downloadedLines[i], @"\t|\n|\r", ""); //removes tab, line feed, carriage return
-                        replatzedString = replatzedString.Replace("Ha", "ha");
-                        replatzedString = replatzedString.Trim();
-                        row0_Version.Add(replatzedString);
+                        string versionLine = Regex.Replace(downloadedLines[i], @"\t|\n|\r", ""); //removes tab, line feed, carriage return
+                        versionLine = versionLine.Replace("Ha", "ha");
+                        versionLine = versionLine.Trim();
+                        row0_Version.Add(versionLine);
                         csvWriter.WriteRow(row0_Version);
                         //Pad/DMT/CMR
-                        CSVRow row1_MovementThresholds = new CSVRow();
-                        row1_MovementThresholds.Add("Pad");
-                        row1_MovementThresholds.Add("DMT");
-                        row1_MovementThresholds.Add("CMR");                       
-                        csvWriter.WriteRow(row1_MovementThresholds);                        
+                        CSVRow row1_ColumnHeaders = new CSVRow();
+                        row1_ColumnHeaders.Add("Pad");
+                        row1_ColumnHeaders.Add("DMT");
+                        row1_ColumnHeaders.Add("CMR");                       
+                        csvWriter.WriteRow(row1_ColumnHeaders);                        
                     }
                     else //lines below contain Pad number, DMT and CMR
                     {
@@ -229,16 +229,16 @@ namespace GrassTrack.Serial_Classes
                 }
                 else
                 {
-                    //Lines > 0 contain the node's ID, group, coordinates and timestamp of when the node was measured.
+                    //Lines > 0 contain one paddock's record each.
                     string[] args = downloadedLines[i].Remove(0, 3).Split(',');
 
-                    CSVRow nodeID_Group_Coords_Timestamp = new CSVRow();
+                    CSVRow paddockRow = new CSVRow();
                     foreach (string s in args)
                     {
                         string currentArg = s.Replace("\r", "");
-                        nodeID_Group_Coords_Timestamp.Add(currentArg);
+                        paddockRow.Add(currentArg);
                     }
-                    csvWriter.WriteRow(nodeID_Group_Coords_Timestamp);
+                    csvWriter.WriteRow(paddockRow);
                 }
             }
 
@@ -284,16 +284,16 @@ namespace GrassTrack.Serial_Classes
 
         public bool FinalDataIsValid()
         {
-            int actualNodeCount = 0;
+            int paddockCount = 0;
             int linesCount = 0;
             for (int i = 0; i < downloadedLines.Count; i++)
             {
                 string downloadedRow = downloadedLines[i];
                 linesCount++;
 
-                if (linesCount >= 4) //First 3 lines are header information in the download. Fourth line is the first node received
+                if (linesCount >= 4) //First 3 lines are header information in the download. Fourth line is the first paddock received
                 {
-                    actualNodeCount++;
+                    paddockCount++;
                     if(Properties.Settings.Default.GrassMasterType  == GrassMasterVersion.ONE || Properties.Settings.Default.GrassMasterType == GrassMasterVersion.TWO)
                     {                                                                  //text to remove
                         downloadedRow = downloadedRow.Replace("PAD ", "");
@@ -303,19 +303,19 @@ namespace GrassTrack.Serial_Classes
                         downloadedRow = downloadedRow.Replace(" ", "");
                         downloadedLines[linesCount - 1] = downloadedRow;
                     }
-                    string[] nodeInfo = downloadedRow.Split(',');
-                    if (nodeInfo.Length < 2) //the fourth row has 2 values (pad and time passed separated by commas)
+                    string[] paddockCells = downloadedRow.Split(',');
+                    if (paddockCells.Length < 2) //the fourth row has 2 values (pad and time passed separated by commas)
                         return false;
-                    int nodeNum = 0;
+                    int paddockNumber = 0;
                     if (Properties.Settings.Default.GrassMasterType == GrassMasterVersion.PRO)
                     {
-                        Int32.TryParse(nodeInfo[1], out nodeNum);
-                        if (nodeNum != actualNodeCount) return false;
+                        Int32.TryParse(paddockCells[1], out paddockNumber);
+                        if (paddockNumber != paddockCount) return false;
                     }
                     if (Properties.Settings.Default.GrassMasterType == GrassMasterVersion.ONE || Properties.Settings.Default.GrassMasterType == GrassMasterVersion.TWO) 
                     {
-                        Int32.TryParse(nodeInfo[0], out nodeNum);
-                        if(nodeNum != actualNodeCount) return false;
+                        Int32.TryParse(paddockCells[0], out paddockNumber);
+                        if(paddockNumber != paddockCount) return false;
                     }                    
                 }
             }

@@ -63,7 +63,7 @@ namespace GrassTrack.Serial_Classes
                 // Stale data and buffered bytes are cleared before $D is sent, so that leftover
                 // input is not counted as download lines.
                 ClearDownloadData();
-                DiscardGrassmasterInBuffer();
+                DiscardGrassMasterInBuffer();
 
                 Event_DownloadStarted(null, EventArgs.Empty);
             }
@@ -470,7 +470,7 @@ namespace GrassTrack.Serial_Classes
             Event_DownloadComplete(null, EventArgs.Empty);
         }
 
-        private static void DiscardGrassmasterInBuffer()
+        private static void DiscardGrassMasterInBuffer()
         {
             try
             {
@@ -532,23 +532,23 @@ namespace GrassTrack.Serial_Classes
         {
             // Any exception, including a read timeout, leaves the result false. The port is closed
             // in either case.
-            bool GrassIsOn = false;
+            bool poweredOn = false;
             OpenSerialPort();
 
             try {
                 WriteLine("$0");
                 // With the PRO timeout set, this read waits 500 ms at most.
                 if (ReadLine().Contains("#0")) {
-                    GrassIsOn = true;
+                    poweredOn = true;
                 } else {
-                    GrassIsOn = false;
+                    poweredOn = false;
                 }
             }
             catch {}
 
             CloseSerialPort();
             
-            return GrassIsOn;
+            return poweredOn;
         }
 
         public static void StopUpload()
