@@ -219,18 +219,18 @@ namespace GrassTrack.Paddock_Classes
                         {
                             new_paddock = new Paddock_GM_PRO(              //      GM+ PADDOCK CONSTRUCTOR PARAMS:
                                paddock_number + 1,                         //
-                               row[1],                                     //  (1) Farm Number
+                               row[1],                                     //  (1) Paddock Name
                                float.Parse(row[2]),                        //  (2) Paddock Area
                                farmWalk_dateTime,                          //
                                dt,                                         //  (3) & (4) Date & Time 'Recording Was Made On' 
-                               float.Parse(row[5]),                        //  (5) Grass Value
-                               float.Parse(row[6]),                        //  (6) Mass
-                               Int32.Parse(row[7]),                        //  (7) Grass Type
-                               float.Parse(row[8]),                        //  (8) Grassland Index
-                               Int32.Parse(row[9]),                        //  (9) Field 1
-                               float.Parse(row[10]),                       // (10) Field 2
-                               float.Parse(row[11]),                       // (11) Field 3
-                               float.Parse(row[12]),                       // (12) Field 4
+                               float.Parse(row[5]),                        //  (5) Soil CMR
+                               float.Parse(row[6]),                        //  (6) Raw Air CMR
+                               Int32.Parse(row[7]),                        //  (7) Sample Count
+                               float.Parse(row[8]),                        //  (8) Grass CMR
+                               Int32.Parse(row[9]),                        //  (9) Grass Type
+                               float.Parse(row[10]),                       // (10) Dry Matter %
+                               float.Parse(row[11]),                       // (11) Temperature
+                               float.Parse(row[12]),                       // (12) Average Dry Matter
                                csv_filename,
                                version,
                                fileUnitsType,
@@ -242,18 +242,18 @@ namespace GrassTrack.Paddock_Classes
                         {
                             new_paddock = new Paddock_GM_PRO(              //      GM+ PADDOCK CONSTRUCTOR PARAMS:
                                paddock_number + 1,                         //
-                               row[1],                                     //  (1) Farm Number
+                               row[1],                                     //  (1) Paddock Name
                                float.Parse(row[2]),                        //  (2) Paddock Area
                                farmWalk_dateTime,                          //
                                dt,                                         //  (3) & (4) Date & Time 'Recording Was Made On' 
-                               float.Parse(row[5]),                        //  (5) Grass Value
-                               float.Parse(row[6]),                        //  (6) Mass
-                               Int32.Parse(row[7]),                        //  (7) Grass Type
-                               float.Parse(row[8]),                        //  (8) Grassland Index
-                               Int32.Parse(row[9]),                        //  (9) Field 1
-                               float.Parse(row[10]),                       // (10) Field 2
-                               float.Parse(row[11]),                       // (11) Field 3
-                               float.Parse(row[12]),                       // (12) Field 4
+                               float.Parse(row[5]),                        //  (5) Soil CMR
+                               float.Parse(row[6]),                        //  (6) Raw Air CMR
+                               Int32.Parse(row[7]),                        //  (7) Sample Count
+                               float.Parse(row[8]),                        //  (8) Grass CMR
+                               Int32.Parse(row[9]),                        //  (9) Grass Type
+                               float.Parse(row[10]),                       // (10) Dry Matter %
+                               float.Parse(row[11]),                       // (11) Temperature
+                               float.Parse(row[12]),                       // (12) Average Dry Matter
                                csv_filename,
                                version,
                                paddockEquation
