@@ -206,15 +206,15 @@ namespace GrassTrack {
 							// Paddock has been entered.
 							string slope = "---";
 							string intercept = "---";
-							string gmeUnits = "---";
+							string equationUnits = "---";
 							if (paddock.equation != null) {
 								slope = paddock.equation.Slope.ToString();
 								intercept = paddock.equation.Intercept.ToString();
 								if (paddock.equation.Units == Units.kg) {
-									gmeUnits = "kg";
+									equationUnits = "kg";
 								}
 								else {
-									gmeUnits = "lb";
+									equationUnits = "lb";
 								}
 							}
 
@@ -225,14 +225,14 @@ namespace GrassTrack {
 								GT_Manager.RawData_GridView.Rows.Add(
 								new object[] { paddock.PaddockNumber, paddock.name, paddock.area_ha, paddock.EntryDateTime, paddock.s_cmr, paddock.a_raw,
 									paddock.sampleCount, paddock.g_cmr, paddock.grassType, paddock.dryMatter_percentage, paddock.temperature, 
-									paddock.averageGrass_kg_per_ha, paddock.DownloadDateTime, paddock.GrassMasterVersion, slope, intercept, gmeUnits });
+									paddock.averageGrass_kg_per_ha, paddock.DownloadDateTime, paddock.GrassMasterVersion, slope, intercept, equationUnits });
 							}
 							else { 
 								// Imperial
 								GT_Manager.RawData_GridView.Rows.Add(
 								new object[] { paddock.PaddockNumber, paddock.name, paddock.area_ac, paddock.EntryDateTime, paddock.s_cmr, paddock.a_raw,
 									paddock.sampleCount, paddock.g_cmr, paddock.grassType, paddock.dryMatter_percentage, paddock.temperature, 
-									paddock.averageGrass_lb_per_ac, paddock.DownloadDateTime, paddock.GrassMasterVersion, slope, intercept, gmeUnits });
+									paddock.averageGrass_lb_per_ac, paddock.DownloadDateTime, paddock.GrassMasterVersion, slope, intercept, equationUnits });
 							}
 						}
 					}
@@ -304,22 +304,22 @@ namespace GrassTrack {
 			else {
 
 				// If units are imperial, convert acreage to hectares
-				var value = new List<DataGridViewRow>();
+				var copies = new List<DataGridViewRow>();
 				foreach (DataGridViewRow gridRow in GT_Manager.UploadData_GridView.Rows) {
 					DataGridViewRow copy = (DataGridViewRow)gridRow.Clone();
 					// Only the cells that the upload reads, 0 to 3, are copied; the delete button stays out.
 					for (int cell = 0; cell < 4; cell++) {
 						copy.Cells[cell].Value = gridRow.Cells[cell].Value;
 					}
-					value.Add(copy);
+					copies.Add(copy);
 				}
-				foreach (DataGridViewRow row in value) {
+				foreach (DataGridViewRow row in copies) {
 					float ac = float.Parse(row.Cells[2].Value.ToString());
 					// For example, 10 ac / 2.47105 ≈ 4.047 ha.
 					float ha = ac / 2.47105f;
 					row.Cells[2].Value = ha;
 				}
-				return value;
+				return copies;
 			}
 		}
 

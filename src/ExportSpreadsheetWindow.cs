@@ -59,13 +59,13 @@ namespace GrassTrack
 			{
 				// Keeps the last 28 characters of the full path, which is the file name with its
 				// extension.
-				string ucFilename = CSVFilenames[c].Remove(0, CSVFilenames[c].Length - 28); // length of filename with extensin
+				string listItemText = CSVFilenames[c].Remove(0, CSVFilenames[c].Length - 28); // length of filename with extensin
 				// Seven spaces stand in for '#' in the list. The selection handler turns them back
 				// to rebuild the file name.
-				ucFilename = ucFilename.Replace("#", "       ");
-				int eext = ucFilename.IndexOf('.');
-				ucFilename = ucFilename.Remove(eext);
-				listView_CSVFiles.Items.Add(ucFilename);
+				listItemText = listItemText.Replace("#", "       ");
+				int extensionIndex = listItemText.IndexOf('.');
+				listItemText = listItemText.Remove(extensionIndex);
+				listView_CSVFiles.Items.Add(listItemText);
 			}
 		}
 

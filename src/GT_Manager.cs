@@ -110,7 +110,7 @@ namespace GrassTrack
         public static extern IntPtr GetDC(IntPtr ptr);
 
         [DllImport("user32.dll")]
-        public static extern int GetSystemMetrics(int abc);
+        public static extern int GetSystemMetrics(int nIndex);
 
         [DllImport("user32.dll")]
         public static extern IntPtr GetWindowDC(Int32 ptr);

@@ -693,23 +693,23 @@ namespace GrassTrack
             List<string> comports = new List<string>();
             // Walks every bus under Enum, then each device key that matches the VID/PID, then each
             // instance's "Device Parameters" PortName value.
-            RegistryKey rk1 = Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Enum");
-            foreach (String s3 in rk1.GetSubKeyNames())
+            RegistryKey enumKey = Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Enum");
+            foreach (String bus in enumKey.GetSubKeyNames())
             {
-                RegistryKey rk2 = rk1.OpenSubKey(s3);
-                foreach (String s in rk2.GetSubKeyNames())
+                RegistryKey busKey = enumKey.OpenSubKey(bus);
+                foreach (String device in busKey.GetSubKeyNames())
                 {
-                    if (pattern.Match(s).Success)
+                    if (pattern.Match(device).Success)
                     {
-                        RegistryKey rk3 = rk2.OpenSubKey(s);
-                        foreach (String s2 in rk3.GetSubKeyNames())
+                        RegistryKey deviceKey = busKey.OpenSubKey(device);
+                        foreach (String instance in deviceKey.GetSubKeyNames())
                         {
                             // Each instance must have a "Device Parameters" subkey. If one lacks
                             // it, OpenSubKey returns null and the next call throws.
-                            RegistryKey rk4 = rk3.OpenSubKey(s2).OpenSubKey("Device Parameters");
+                            RegistryKey parametersKey = deviceKey.OpenSubKey(instance).OpenSubKey("Device Parameters");
                             // PortName is cast to string. An instance without that value adds null
                             // to the list.
-                            comports.Add((string)rk4.GetValue("PortName"));
+                            comports.Add((string)parametersKey.GetValue("PortName"));
                         }
                     }
                 }
@@ -755,12 +755,12 @@ namespace GrassTrack
         }
         private void b_exportSpreadsheet_Click(object sender, EventArgs e)
         {
-            ExportSpreadsheetWindow ssw = new ExportSpreadsheetWindow();
-            ssw.PFORM = this;
+            ExportSpreadsheetWindow exportWindow = new ExportSpreadsheetWindow();
+            exportWindow.PFORM = this;
             // The main form stays disabled while the export window is open, which makes that
             // window act as modal. The export window is given this form through PFORM.
             Enabled = false;
-            ssw.Show();
+            exportWindow.Show();
         }
 
         #endregion
@@ -836,10 +836,10 @@ namespace GrassTrack
             // as the print title.
             if (GT_Manager.Chart.Series["ChartData"].Points.Count == 0) { MessageBox.Show("There are no paddocks on the chart."); return; }
 
-            ChartPrintWindow w = new ChartPrintWindow(dateSelector1.SelectedItem.ToString());
-            w.PFORM = this;
+            ChartPrintWindow printWindow = new ChartPrintWindow(dateSelector1.SelectedItem.ToString());
+            printWindow.PFORM = this;
             Enabled = false;
-            w.Show();
+            printWindow.Show();
         }
     }
 }

@@ -538,9 +538,9 @@ namespace GrassTrack
             // Version compares each part as a number, so "1.10" is newer than "1.9". A plain
             // string comparison would get that wrong.
             Version latest = new Version(GetLatestGrassTrackVersion());
-            Version thisVers = new Version(Properties.Settings.Default.GrassTrackVersion);
+            Version installed = new Version(Properties.Settings.Default.GrassTrackVersion);
 
-            if (thisVers.CompareTo(latest) < 0)
+            if (installed.CompareTo(latest) < 0)
             {
                 return true;
             }

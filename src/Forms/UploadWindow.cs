@@ -92,7 +92,7 @@ namespace GrassTrack.Forms
             Console.WriteLine("GT: UPLOAD STARTED");
             
             //grab the paddocks to upload
-            foreach (DataGridViewRow higDataRow in DataGridManager.DataRowsToUpload())
+            foreach (DataGridViewRow uploadRow in DataGridManager.DataRowsToUpload())
             {
                 if (backgroundWorker1.CancellationPending == true)
                 {
@@ -106,7 +106,7 @@ namespace GrassTrack.Forms
                     abortUpload = true;
                     break;
                 }
-                SerialManager.UploadRowToGrassMaster(higDataRow);
+                SerialManager.UploadRowToGrassMaster(uploadRow);
                 // A row the meter refused is not counted, so the count never reaches the total.
                 if (SerialManager.uploadError == false)
                 {
