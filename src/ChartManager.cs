@@ -571,12 +571,12 @@ namespace GrassTrack
                     // Bars sit at X = index + 0.5, so this is the pixel centre of bar i; half the
                     // text height is added and later taken off again to centre the rotated text on
                     // the bar.
-                    float barStartDrawingPostition = (float)GT_Manager.Chart.ChartAreas["ChartArea1"].AxisX.ValueToPixelPosition(i + 0.5f) + textOffsetHeight / 2f;
+                    float barStartDrawingPosition = (float)GT_Manager.Chart.ChartAreas["ChartArea1"].AxisX.ValueToPixelPosition(i + 0.5f) + textOffsetHeight / 2f;
 
                     // Negative because of the rotation: this places the start of the text one
                     // sixth of the chart height above the bottom edge.
                     float verticaloffset = -(float)GT_Manager.Chart.Height + GT_Manager.Chart.Height / 6f;
-                    chartGraphics.DrawString(chartDrawDisplayText, chartDrawFont, chartDrawBrush, verticaloffset, barStartDrawingPostition - textOffsetHeight);
+                    chartGraphics.DrawString(chartDrawDisplayText, chartDrawFont, chartDrawBrush, verticaloffset, barStartDrawingPosition - textOffsetHeight);
                 }
 
             }

@@ -294,13 +294,13 @@ namespace GrassTrack
         void RefreshSurplusTotal()
         {
             // refreshes displayed surplus total info based off feed wedge line data
-            float st = ChartManager.GetSurplusTotal();
+            float surplusTotal = ChartManager.GetSurplusTotal();
 
             // The total is computed first but only shown when the wedge line is enabled and data
             // exists. Otherwise the box is cleared.
             if (GT_Manager.Chart.Series["FeedWedgeLine"].Enabled == true && GT_Manager.Chart.Series["ChartData"].Points.Count > 0)
             {
-                t_surplus.Text = st.ToString();
+                t_surplus.Text = surplusTotal.ToString();
             }
             else
             {

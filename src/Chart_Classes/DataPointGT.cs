@@ -30,7 +30,7 @@ namespace GrassTrack.Chart_Classes
         {
             if (this.paddockData.GetType() == typeof(Paddock_GM_PRO))
             {
-                string pno = "Paddock #: " + ((Paddock_GM_PRO)this.paddockData).PaddockNumber + "\nName: " + ((Paddock_GM_PRO)this.paddockData).name;
+                string toolTipText = "Paddock #: " + ((Paddock_GM_PRO)this.paddockData).PaddockNumber + "\nName: " + ((Paddock_GM_PRO)this.paddockData).name;
                 String grassAmount;
                 String time = ((Paddock_GM_PRO)this.paddockData).EntryDateTime.ToShortTimeString();
                 String date = ((Paddock_GM_PRO)this.paddockData).EntryDateTime.ToShortDateString();
@@ -39,21 +39,21 @@ namespace GrassTrack.Chart_Classes
                     if (Settings.Default.ChartType == ChartType.MassPerArea)
                     {
                         grassAmount = ((Paddock_GM_PRO)this.paddockData).averageGrass_kg_per_ha.ToString();
-                        pno = pno + "\nAverage dry matter (kg/ha): " + grassAmount + "\nDate: " + time + "   " + date;
+                        toolTipText = toolTipText + "\nAverage dry matter (kg/ha): " + grassAmount + "\nDate: " + time + "   " + date;
                         if (returnSurplus)
                         {
                             // Needs SetFeedWedge to have run first. Until then the line is zero,
                             // and the surplus equals the point's own Y value.
-                            pno = pno + "\nSurplus (kg/ha): " + FeedWedge.GetDistanceToDataPoint(this).ToString();
+                            toolTipText = toolTipText + "\nSurplus (kg/ha): " + FeedWedge.GetDistanceToDataPoint(this).ToString();
                         }
                     }
                     else
                     {
                         grassAmount = ((Paddock_GM_PRO)this.paddockData).averageGrass_kg.ToString();
-                        pno = pno + "\nAverage dry matter (kg): " + grassAmount + "\nDate: " + time + "   " + date;
+                        toolTipText = toolTipText + "\nAverage dry matter (kg): " + grassAmount + "\nDate: " + time + "   " + date;
                         if (returnSurplus)
                         {
-                            pno = pno + "\nSurplus (kg): " + FeedWedge.GetDistanceToDataPoint(this).ToString();
+                            toolTipText = toolTipText + "\nSurplus (kg): " + FeedWedge.GetDistanceToDataPoint(this).ToString();
                         }
                     }
                 }
@@ -62,27 +62,27 @@ namespace GrassTrack.Chart_Classes
                     if (Settings.Default.ChartType == ChartType.MassPerArea)
                     {
                         grassAmount = ((Paddock_GM_PRO)this.paddockData).averageGrass_lb_per_ac.ToString();
-                        pno = pno + "\nAverage dry matter (lb/ac): " + grassAmount + "\nDate: " + time + "   " + date;
+                        toolTipText = toolTipText + "\nAverage dry matter (lb/ac): " + grassAmount + "\nDate: " + time + "   " + date;
                         if (returnSurplus)
                         {
-                            pno = pno + "\nSurplus (lb/ac): " + FeedWedge.GetDistanceToDataPoint(this).ToString();
+                            toolTipText = toolTipText + "\nSurplus (lb/ac): " + FeedWedge.GetDistanceToDataPoint(this).ToString();
                         }
                     }
                     else
                     {
                         grassAmount = ((Paddock_GM_PRO)this.paddockData).averageGrass_lb.ToString();
-                        pno = pno + "\nAverage dry matter (lb): " + grassAmount + "\nDate: " + time + "   " + date;
+                        toolTipText = toolTipText + "\nAverage dry matter (lb): " + grassAmount + "\nDate: " + time + "   " + date;
                         if (returnSurplus)
                         {
-                            pno = pno + "\nSurplus (lb): " + FeedWedge.GetDistanceToDataPoint(this).ToString();
+                            toolTipText = toolTipText + "\nSurplus (lb): " + FeedWedge.GetDistanceToDataPoint(this).ToString();
                         }
                     }
                 } 
-                return pno;
+                return toolTipText;
             }
             else if (this.paddockData.GetType() == typeof(Paddock_GM_2))
             {
-                string pno = "Paddock #: " + ((Paddock_GM_2)this.paddockData).PaddockNumber;
+                string toolTipText = "Paddock #: " + ((Paddock_GM_2)this.paddockData).PaddockNumber;
                 String grassAmount;
                 String time = ((Paddock_GM_2)this.paddockData).EntryDateTime.ToShortTimeString();
                 String date = ((Paddock_GM_2)this.paddockData).EntryDateTime.ToShortDateString();
@@ -91,26 +91,26 @@ namespace GrassTrack.Chart_Classes
                 if (Settings.Default.Units == UnitsType.kg_ha)
                 {
                     grassAmount = ((Paddock_GM_2)this.paddockData).DMT.ToString();
-                    pno = pno + "\nAverage dry matter (kg/ha): " + grassAmount + "\nDate: " + time + "   " + date;
+                    toolTipText = toolTipText + "\nAverage dry matter (kg/ha): " + grassAmount + "\nDate: " + time + "   " + date;
                     if (returnSurplus)
                     {
-                        pno = pno + "\nSurplus (kg/ha): " + FeedWedge.GetDistanceToDataPoint(this).ToString();
+                        toolTipText = toolTipText + "\nSurplus (kg/ha): " + FeedWedge.GetDistanceToDataPoint(this).ToString();
                     }
                 }
                 else
                 {
                     grassAmount = GT_Manager.Convert_kgperha_To_lbperac(((Paddock_GM_2)this.paddockData).DMT).ToString();
-                    pno = pno + "\nAverage dry matter (lb/ac): " + grassAmount + "\nDate: " + time + "   " + date;
+                    toolTipText = toolTipText + "\nAverage dry matter (lb/ac): " + grassAmount + "\nDate: " + time + "   " + date;
                     if (returnSurplus)
                     {
-                        pno = pno + "\nSurplus (lb/ac): " + FeedWedge.GetDistanceToDataPoint(this).ToString();
+                        toolTipText = toolTipText + "\nSurplus (lb/ac): " + FeedWedge.GetDistanceToDataPoint(this).ToString();
                     }
                 }
-                return pno;
+                return toolTipText;
             }
             else if (this.paddockData.GetType() == typeof(Paddock_GM_1))
             {
-                string pno = "Paddock #: " + ((Paddock_GM_1)this.paddockData).PaddockNumber;
+                string toolTipText = "Paddock #: " + ((Paddock_GM_1)this.paddockData).PaddockNumber;
                 String grassAmount;
                 String time = ((Paddock_GM_1)this.paddockData).EntryDateTime.ToShortTimeString();
                 String date = ((Paddock_GM_1)this.paddockData).EntryDateTime.ToShortDateString();
@@ -118,22 +118,22 @@ namespace GrassTrack.Chart_Classes
                 if (Settings.Default.Units == UnitsType.kg_ha)
                 {
                     grassAmount = ((Paddock_GM_1)this.paddockData).DMT.ToString();
-                    pno = pno + "\nAverage dry matter (kg/ha): " + grassAmount + "\nDate: " + time + "   " + date;
+                    toolTipText = toolTipText + "\nAverage dry matter (kg/ha): " + grassAmount + "\nDate: " + time + "   " + date;
                     if (returnSurplus)
                     {
-                        pno = pno + "\nSurplus (kg/ha): " + FeedWedge.GetDistanceToDataPoint(this).ToString();
+                        toolTipText = toolTipText + "\nSurplus (kg/ha): " + FeedWedge.GetDistanceToDataPoint(this).ToString();
                     }
                 }
                 else
                 {
                     grassAmount = GT_Manager.Convert_kgperha_To_lbperac(((Paddock_GM_1)this.paddockData).DMT).ToString();
-                    pno = pno + "\nAverage dry matter (lb/ac): " + grassAmount + "\nDate: " + time + "   " + date;
+                    toolTipText = toolTipText + "\nAverage dry matter (lb/ac): " + grassAmount + "\nDate: " + time + "   " + date;
                     if (returnSurplus)
                     {
-                        pno = pno + "\nSurplus (lb/ac): " + FeedWedge.GetDistanceToDataPoint(this).ToString();
+                        toolTipText = toolTipText + "\nSurplus (lb/ac): " + FeedWedge.GetDistanceToDataPoint(this).ToString();
                     }
                 }
-                return pno;
+                return toolTipText;
             }
             // Any other paddock type gives no tooltip text.
             return null;
