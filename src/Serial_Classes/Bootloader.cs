@@ -498,7 +498,7 @@ namespace GrassTrack.Serial_Classes
                 }
 
                 // Compares both bytes of each 16-bit word.
-                if (bytesToCompare[x] != responseList.ToArray()[x] || bytesToCompare[x + 1] != responseList.ToArray()[x + 1])
+                if (bytesToCompare[x] != responseList[x] || bytesToCompare[x + 1] != responseList[x + 1])
                 {
                     Console.Write("[");
                     if (x + 1 < responseList.Count()) { Console.Write(BitConverter.ToString(responseList.ToArray(), x + 1, 1)); } // DO NOT SWAP BYTE ORDER SO CAN SEE DIFFS
